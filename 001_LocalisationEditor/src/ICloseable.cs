@@ -1,0 +1,10 @@
+namespace LocalisationEditor
+{
+    /// <summary>
+    /// MainWindowViewModel implements this to save tabs, settings and file groups.
+    /// </summary>
+    public interface ICloseable
+    {
+        void CloseAndSave();
+    }
+}

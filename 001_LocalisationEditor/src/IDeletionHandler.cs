@@ -1,0 +1,10 @@
+using System.Collections.ObjectModel;
+
+namespace LocalisationEditor
+{
+    public interface IDeletionHandler
+    {
+        void DeleteKeys(ObservableCollection<KeyDeletionViewModel.DataItem> translations);
+        
+    }
+}

@@ -1,0 +1,7 @@
+namespace LocalisationEditor
+{
+    public interface IHistoryHandler
+    {
+        void HistoryObjectSelected(string selectedItem);
+    }
+}

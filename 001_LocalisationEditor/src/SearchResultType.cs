@@ -1,0 +1,10 @@
+namespace LocalisationEditor
+{
+    public enum SearchResultType
+    {
+        NoSearch,
+        Translations,
+        Keys,
+        NonFound
+    }
+}

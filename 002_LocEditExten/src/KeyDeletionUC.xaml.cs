@@ -1,0 +1,31 @@
+namespace LocEditExten
+{
+    using System.Windows.Controls;
+    using System.Windows.Data;
+
+    /// <summary>
+    /// Interaction logic for KeyDeletionUC.xaml
+    /// </summary>
+    public partial class KeyDeletionUC : UserControl
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="KeyDeletionUC"/> class.
+        /// </summary>
+        public KeyDeletionUC()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// This is raised by each row's CheckBox after its bound value is written back to the
+        /// source.
+        /// </summary>
+        protected void DeleteItemDataGrid_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if (this.DataContext is KeyDeletionViewModel viewModel)
+            {
+                viewModel.FileCollectionChanged();
+            }
+        }
+    }
+}
