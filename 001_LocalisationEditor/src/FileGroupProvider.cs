@@ -415,7 +415,7 @@ namespace LocalisationEditor
                 IsDeclinable = true
             };
 
-            DialogData returnData = m_dialogService.ShowDialog(dialogData);
+            DialogResult returnData = m_dialogService.ShowDialog(dialogData);
 
             // Any answer other than acceptance, including closing the dialog, counts as no.
             if (returnData.Accepted)

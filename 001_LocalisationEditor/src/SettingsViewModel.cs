@@ -1,673 +1,672 @@
-using System;
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
-using System.Linq;
-using System.Windows;
-
 namespace LocalisationEditor
 {
-    public partial class SettingsViewModel : NotificationObject, ITabViewModel
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+
+    /// <summary>
+    /// View model for the settings tab. It keeps the resource file list, the file groups and the
+    /// in-use and primary flags consistent, and enables the other tabs only while the active group
+    /// has a primary file.
+    /// </summary>
+    public class SettingsViewModel : NotificationObject, ITabViewModel
     {
-        private const string NoDuplicates = "No duplicate keys found in files. \r\nMoving on to other settings";
-        private const string ConfirmDeleteDuplicates = "Are you sure you want to delete all duplicate keys from all resource files?";
-        private const string ConfirmDeleteButtonText = "Delete them";
+        #region Fields
+        /// <summary>
+        /// The active group's name is compared with this to choose the help text shown for the
+        /// temporary group.
+        /// </summary>
+        public const string TempGroupName = "Temporary Group";
+        private const string AddAllFilesMessage = "Please select the directory from which you wish to start the search for all .resx files. Then you can choose which files from all subdirectories you wish to add to the localisation editor.";
+        private const string ChooseFilesMessage = "Please select the files you would like to add to the localisation editor and then click Accept";
+        protected LocalisationEditor.LocalisationEditorDialog.IDialogService m_dialogService;
 
-        MessageBoxViewModel m_messageBoxVM;
-        SettingsHandler m_handler;
-        HistoryHandler m_historyHandler;
-        MainWindowViewModel m_parentViewModel;
-        LocalisationEditorSettings m_settings;
-        private DataHolderSubViewModel m_dataHolderVM;
-        private FileGroupViewModel m_fileGroupVM;
-        private string m_settingsTabMessage;
-        private bool m_isRemoveSelectedButtonActive = false;
-        private bool m_hasDuplicates = false;
-        private string m_groupName;
-        private int m_maxSearchHistoryLength;
-        private int m_maxResultLength;
-        private bool m_tabsEnabled;
-        private string m_newBaseLanguage;
-        private List<string> m_languageList;
-        private bool m_isDataFolderSet;
-        private bool m_showPopup;
-        private bool m_showMessage;
-        private string m_popupMessage;
-        private string m_popupAnswerButtonText;
-        private string m_popupDeclineButtonText;
-        private ObservableCollection<string> m_confirmationCollection = new ObservableCollection<string>();
+        protected LocalisationEditorSettings m_settings;
 
-        public string SettingsTabMessage
-        {
-            get { return m_settingsTabMessage; }
-            set { SetAndRaise(ref m_settingsTabMessage, value); }
-        }
+        protected SettingsHandler m_handler;
+        protected MessageBoxViewModel m_messageBoxVM;
+        private MainWindowViewModel m_parentVM;
 
-        /// Did delete button need to be active.
-        /// Returns true if files in collection have files in use.
-        /// Returns false if all files are unused or collection is empty.
-        public bool IsRemoveSelectedButtonActive
-        {
-            get { return m_isRemoveSelectedButtonActive; }
-            set { SetAndRaise(ref m_isRemoveSelectedButtonActive, value); }
-        }
+        /// <summary>
+        /// This placeholder is shown in the add-group popup, and AcceptAddingAction resets the name
+        /// to the same text after a group is created.
+        /// </summary>
+        private string m_groupName = "Group Name";
+        private string m_confirmGroupDeleteText;
 
-        public bool HasDuplicates
-        {
-            get { return m_hasDuplicates; }
-            set { SetAndRaise(ref m_hasDuplicates, value); }
-        }
+        private int m_searchHistoryLength;
+        private int m_searchResultlistLength;
 
+        private bool m_showAddGroupPopUp;
+        #endregion Fields
+
+        #region Properties
         public string GroupName
         {
-            get { return m_groupName; }
-            set { SetAndRaise(ref m_groupName, value); }
-        }
-
-        public int MaxSearchHistoryLength
-        {
-            get { return m_maxSearchHistoryLength; }
-            set { SetAndRaise(ref m_maxSearchHistoryLength, value); }
-        }
-
-        public int MaxResultLength
-        {
-            get { return m_maxResultLength; }
-            set { SetAndRaise(ref m_maxResultLength, value); }
-        }
-
-        public bool TabEnabled
-        {
-            get { return m_tabsEnabled; }
-            set { SetAndRaise(ref m_tabsEnabled, value); }
-        }
-
-        public string NewBaseLanguage
-        {
-            get { return m_newBaseLanguage; }
-            set { SetAndRaise(ref m_newBaseLanguage, value); }
-        }
-
-        public List<string> LanguageList
-        {
-            get { return m_languageList; }
-            set { SetAndRaise(ref m_languageList, value); }
-        }
-
-        public bool IsDataFolderSet
-        {
-            get { return m_isDataFolderSet; }
-            set { SetAndRaise(ref m_isDataFolderSet, value); }
-        }
-
-        public bool ShowPopup
-        {
-            get { return m_showPopup; }
+            get
+            {
+                return m_groupName;
+            }
             set
             {
-                SetAndRaise(ref m_showPopup, value);
+                SetAndRaise(ref m_groupName, value, "GroupName");
             }
         }
 
-        public bool ShowMessage
+        public string ConfirmGroupDeleteText
         {
-            get { return m_showMessage; }
-            set { SetAndRaise(ref m_showMessage, value); }
-        }
-
-        public string PopupMessage
-        {
-            get { return m_popupMessage; }
-            set { SetAndRaise(ref m_popupMessage, value); }
-        }
-
-        public string PopupAnswerButtonText
-        {
-            get { return m_popupAnswerButtonText; }
-            set { SetAndRaise(ref m_popupAnswerButtonText, value); }
-        }
-
-        public string PopupDeclineButtonText
-        {
-            get { return m_popupDeclineButtonText; }
-            set { SetAndRaise(ref m_popupDeclineButtonText, value); }
-        }
-
-        public ObservableCollection<string> ConfirmationCollection
-        {
-            get { return m_confirmationCollection; }
-            set { m_confirmationCollection = value; }
-        }
-
-        public IDelegateCommand AddFileCommand { get; set; }
-        public IDelegateCommand RemoveSelectedCommand { get; set; }
-        public IDelegateCommand RemoveAllCommand { get; set; }
-        public IDelegateCommand DeleteDuplicateCommand { get; set; }
-        public IDelegateCommand AddAllFilesInDirectoryCommand { get; set; }
-        public IDelegateCommand ApplyGroupNameCommand { get; set; }
-        public IDelegateCommand ApplyMaxResultLengthCommand { get; set; }
-        public IDelegateCommand ApplyMaxHistoryLengthCommand { get; set; }
-        public IDelegateCommand AcceptPopupButtonCommand { get; set; }
-        public IDelegateCommand DeclinePopupButtonCommand { get; set; }
-
-        /// <summary>
-        /// dataHolder is read by position, as in the other tabs. m_historyHandler is not created
-        /// here; ApplySucceeded must run before the history length can be applied.
-        /// </summary>
-        public SettingsViewModel(LocalisationEditorSettings settings, ObservableCollection<object> dataHolder, int tabIndex, object parentVM = null)
-        {
-            m_settings = settings;
-            DataHolderSubViewModel dataHolder1 = dataHolder.ElementAt(0) as DataHolderSubViewModel;
-            if (dataHolder1 != null)
-                m_dataHolderVM = dataHolder1;
-            MessageBoxViewModel messageBox = dataHolder.ElementAt(1) as MessageBoxViewModel;
-            if (messageBox != null)
-                m_messageBoxVM = messageBox;
-            FileGroupViewModel fileGroup = dataHolder.ElementAt(2) as FileGroupViewModel;
-            if (fileGroup != null)
-                m_fileGroupVM = fileGroup;
-            MainWindowViewModel parentVM1 = parentVM as MainWindowViewModel;
-            if (parentVM1 != null)
-              m_parentViewModel = parentVM1;
-
-            m_handler = new SettingsHandler(m_settings);
-            AddFileCommand = DelegateCommand.Create(AddFile);
-            RemoveSelectedCommand = DelegateCommand.Create(RemoveSelected);
-            RemoveAllCommand = DelegateCommand.Create(RemoveAll);
-            DeleteDuplicateCommand = DelegateCommand.Create(DeleteDuplicates);
-            AddAllFilesInDirectoryCommand = DelegateCommand.Create(AddAllFilesInDirectory);
-            ApplyGroupNameCommand = DelegateCommand.Create(TrySetGroupName);
-            ApplyMaxHistoryLengthCommand = DelegateCommand.Create(TrySetMaxHistoryLength);
-            ApplyMaxResultLengthCommand = DelegateCommand.Create(TrySetMaxResultLength);
-            AcceptPopupButtonCommand = DelegateCommand.Create(TrySetSetting);
-            DeclinePopupButtonCommand = DelegateCommand.Create(DeclineTabSettingChange);
-            IsDataFolderSet = m_settings.IsDataFolderSet;
-        }
-
-        /// <summary>
-        /// Coming from another tab without a data folder clears the tab flag and marks the folder
-        /// as unset. Both branches of that path select tab index 6.
-        /// </summary>
-        public void Activated()
-        {
-            if (m_dataHolderVM.IsValueFromTab == true)
+            get
             {
-                if (m_settings.IsDataFolderSet == false)
+                return m_confirmGroupDeleteText;
+            }
+            set
+            {
+                SetAndRaise(ref m_confirmGroupDeleteText, value, "ConfirmGroupDeleteText");
+            }
+        }
+
+        public int SearchHistoryLength
+        {
+            get
+            {
+                return m_searchHistoryLength;
+            }
+            set
+            {
+                // The value is written through to the settings object so the two stay equal.
+                m_searchHistoryLength = value;
+                m_settings.SearchHistoryLength = value;
+            }
+        }
+
+        public int SearchResultListLength
+        {
+            get
+            {
+                return m_searchResultlistLength;
+            }
+            set
+            {
+                // The value is written through to the settings object so the two stay equal.
+                m_searchResultlistLength = value;
+                m_settings.SearchResultListLength = value;
+            }
+        }
+
+        public bool ShowAddGroupPopUp
+        {
+            get
+            {
+                return m_showAddGroupPopUp;
+            }
+            set
+            {
+                SetAndRaise(ref m_showAddGroupPopUp, value, "ShowAddGroupPopUp");
+            }
+        }
+
+        public LocalisationEditorFileInfo SelectedFile { get; set; }
+
+        public FileGroupViewModel FileGroupVM { get; set; }
+
+        public ObservableCollection<LocalisationEditorFileInfo> ResourceFiles { get; set; }
+
+        public IDelegateCommand AddGroupCommand { get; private set; }
+
+        public IDelegateCommand DeleteGroupCommand { get; private set; }
+
+        public IDelegateCommand AddNewFileCommand { get; private set; }
+
+        public IDelegateCommand AcceptAddingCommand { get; private set; }
+
+        public IDelegateCommand DeclineAddingCommand { get; private set; }
+
+        public IDelegateCommand AddAllFilesCommand { get; private set; }
+
+        public IDelegateCommand RemoveSelectedFileCommand { get; private set; }
+
+        public IDelegateCommand RemoveAllFilesCommand { get; private set; }
+
+        public IDelegateCommand BindToSolutionCommand { get; protected set; }
+
+        public IDelegateCommand CheckDuplicateKeysCommand { get; private set; }
+
+        public IDelegateCommand DeleteDuplicateKeysCommand { get; private set; }
+
+        public bool TabEnabled { get; set; }
+        #endregion Properties
+
+        #region Constructor
+        /// <summary>
+        /// dataHolder must hold at least three elements, because ElementAt(1) and ElementAt(2)
+        /// throw otherwise. If an element has the wrong type, its field stays null. m_parentVM is
+        /// set only when parentVM is a MainWindowViewModel, and every method that calls
+        /// SetTabsEnabled relies on it.
+        /// </summary>
+        public SettingsViewModel(LocalisationEditorSettings settings, ObservableCollection<object> dataHolder, LocalisationEditor.LocalisationEditorDialog.IDialogService dialogService, int tabIndex, object parentVM = null)
+        {
+            var messageVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
+
+            if (messageVM != null)
+            {
+                m_messageBoxVM = messageVM;
+            }
+
+            var fileGroupVM = dataHolder.ElementAt(2) as FileGroupViewModel;
+
+            if (fileGroupVM != null)
+            {
+                FileGroupVM = fileGroupVM;
+                // The callback is registered under this tab's index, so the shared group view
+                // model can notify this tab when the group combo box changes.
+                FileGroupVM.ComboBoxItemChangedUpdateDict.Add(tabIndex, FileGroupComboBoxChanged);
+            }
+
+            var parentVMAH = parentVM as MainWindowViewModel;
+
+            if (parentVMAH != null)
+            {
+                m_parentVM = parentVMAH;
+            }
+
+            m_dialogService = dialogService;
+            m_settings = settings;
+
+            // m_settings must be assigned first, because InitSettings writes through to it and
+            // InitHandler passes it on. Both are virtual, so overrides run before a derived
+            // class's constructor body.
+            InitSettings();
+            InitHandler();
+
+            if (m_settings.ResourceFiles != null)
+            {
+                // This is the same collection instance as the settings, so removing through
+                // ResourceFiles also changes m_settings.ResourceFiles. If the settings list is
+                // null, ResourceFiles stays null.
+                ResourceFiles = m_settings.ResourceFiles;
+            }
+
+            AddGroupCommand = DelegateCommand.Create(AddGroupAction);
+            DeleteGroupCommand = DelegateCommand.Create(DeleteGroupAction);
+            AddNewFileCommand = DelegateCommand.Create(AddNewFileAction);
+            AcceptAddingCommand = DelegateCommand.Create(AcceptAddingAction);
+            DeclineAddingCommand = DelegateCommand.Create(DeclineAddingAction);
+            AddAllFilesCommand = DelegateCommand.Create(AddAllFilesAction);
+            RemoveAllFilesCommand = DelegateCommand.Create(RemoveAllFilesAction);
+            RemoveSelectedFileCommand = DelegateCommand.Create(RemoveSelectedFileAction);
+            CheckDuplicateKeysCommand = DelegateCommand.Create(CheckDuplicateKeysAction);
+            DeleteDuplicateKeysCommand = DelegateCommand.Create(DeleteDuplicateKeysAction);
+        }
+        #endregion Constructor
+
+        #region Methods
+        /// <summary>
+        /// Reconciles the primary and in-use flags after the user edits the file list. Exactly one
+        /// file may be primary, and the primary file must be in use.
+        /// </summary>
+        public virtual void CollectionChanged()
+        {
+            var appendText = false;
+            // This is read before any flags are corrected, and it is used only in the final
+            // branch, where no primary flag changes.
+            var primaryFile = SettingsHelper.GetPrimary(m_settings);
+            var groupCount = FileGroupVM.GetGroupFileCount(FileGroupVM.ActiveFileGroup);
+            var inUseCount = SettingsHelper.GetInUseCount(m_settings);
+            var primaryCount = 0;
+
+            foreach (var item in m_settings.ResourceFiles)
+            {
+                if (item.PrimarySearchFile)
                 {
-                    IsDataFolderSet = false;
-                    m_dataHolderVM.IsValueFromTab = false;
+                    primaryCount++;
+                }
+            }
+
+            // With no primary flag left, the group's recorded primary gets its flag back.
+            if (primaryCount == 0)
+            {
+                if (FileGroupVM.ActiveFileGroup.PrimaryFile != null)
+                {
+                    FileGroupVM.ActiveFileGroup.PrimaryFile.PrimarySearchFile = true;
+                }
+
+                m_messageBoxVM.ShowErrorMessage("Primary file must be in use!");
+            }
+            else if (primaryCount == 2)
+            {
+                // Overrides last selected primary
+                if (FileGroupVM.ActiveFileGroup.PrimaryFile != null)
+                {
+                    FileGroupVM.ActiveFileGroup.PrimaryFile.PrimarySearchFile = false;
+                }
+
+                var newPrimary = SettingsHelper.GetPrimary(m_settings);
+
+                // A new primary that is not in use is forced into use, and the method ends by
+                // falling back to the default group.
+                if (newPrimary.InSearchUse == false)
+                {
+                    newPrimary.InSearchUse = true;
+                    newPrimary.PrimarySearchFile = true;
+                    m_messageBoxVM.ShowHelpMessage("Primary file set to " + SettingsHelper.GetPrimary(m_settings).FileName + "!");
+                    appendText = true;
                 }
                 else
                 {
-                    ProcessParentData();
+                    FileGroupVM.ActiveFileGroup.PrimaryFile = newPrimary;
+                    newPrimary.PrimarySearchFile = true;
+                    m_messageBoxVM.ShowHelpMessage("Primary file set to " + SettingsHelper.GetPrimary(m_settings).FileName + "!");
                 }
-                m_parentViewModel.SelectedTabIndex = 6;
             }
-            else 
+            else
             {
-                ProcessParentData();
+                m_messageBoxVM.IsPriorityMessageShowing = false;
+
+                if (primaryFile.InSearchUse)
+                {
+                    // If the in-use files do not match the active group's file count, the
+                    // selection no longer describes that group, so the method falls back to the
+                    // default group.
+                    if (inUseCount != groupCount)
+                    {
+                        appendText = true;
+                    }
+                    else
+                    {
+                        m_messageBoxVM.ShowHelpMessage("Primary file set to " + primaryFile.FileName + "!");
+                        FileGroupVM.ActiveFileGroup.PrimaryFile = primaryFile;
+                    }
+                }
+                else
+                {
+                    // The primary file is forced back into use, because a primary file must always
+                    // be in use.
+                    primaryFile.InSearchUse = true;
+
+                    if (FileGroupVM.ActiveFileGroup.PrimaryFile == null)
+                    {
+                        m_messageBoxVM.ShowHelpMessage("Primary file set to " + primaryFile.FileName + "!");
+                        appendText = true;
+                    }
+                    else
+                    {
+                        m_messageBoxVM.ShowErrorMessage("Primary file must be in use!");
+                    }
+                }
+
+                m_parentVM.SetTabsEnabled(true);
             }
 
-        }
-
-        /// <summary>
-        /// A negative value prints with '-', fails AreAllNumeric and falls back to 30 for history
-        /// or 300 for result length. Example: -5 history becomes 30.
-        /// </summary>
-        public void SaveWhenClosed()
-        {
-            if (AreAllNumeric(MaxSearchHistoryLength.ToString()))
+            // SetDefaultGroup runs once, after all flag corrections are done.
+            if (appendText)
             {
-                int result = int.Parse(MaxSearchHistoryLength.ToString());
-            m_settings.MaxNumOfFaultyTranslation = result;
+                FileGroupVM.SetDefaultGroup();
             }
-            else m_settings.MaxNumOfFaultyTranslation = 30;
-
-            if (AreAllNumeric(MaxResultLength.ToString()))
-            {
-                int result = int.Parse(MaxResultLength.ToString());
-                m_settings.MaxNumOfTranslationsToStore = result;
-            }
-            else m_settings.MaxNumOfTranslationsToStore = 300;
-
-            if (AreAllNumeric(MaxSearchHistoryLength.ToString()))
-            {
-                int result = int.Parse(MaxSearchHistoryLength.ToString());
-                m_settings.MaxNumOfFaultyTranslation = result;
-            }
-            else m_settings.MaxNumOfFaultyTranslation = 30;
-
-            m_settings.SaveSettings();
         }
 
         public void FileGroupComboBoxChanged()
         {
+            // A combo box change that leaves no active group is ignored.
+            if (FileGroupVM.ActiveFileGroup != null)
+            {
+                SetActiveGroup();
+                m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" is now active.");
+            }
         }
 
-        private void AddFile()
+        public void Activated()
+        {
+            // Both a null list and an empty list prompt the user to add files.
+            if (ResourceFiles == null || ResourceFiles.Count == 0)
+            {
+                Logger.Log("SettingsViewModel: \"Settings\"-tab set to active");
+                m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
+            }
+            else if (FileGroupVM.ActiveFileGroup != null)
+            {
+                if (FileGroupVM.ActiveFileGroup.GroupName == TempGroupName)
+                {
+                    m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" is now active. You can create a new group out of these selected files");
+                }
+                else
+                {
+                    m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" is now active. You can now search keys or translations.");
+                }
+            }
+        }
+
+        public void SaveWhenClosed()
+        {
+        }
+
+        /// <summary>
+        /// The primary file is skipped, so it stays in use whatever value is passed.
+        /// </summary>
+        public void SetAllItemsSelection(bool value)
+        {
+            foreach (var item in m_settings.ResourceFiles)
+            {
+                if (item.PrimarySearchFile == false)
+                {
+                    item.InSearchUse = value;
+                }
+            }
+        }
+
+        protected void AddNewFileAction()
         {
             try
             {
                 m_handler.ChooseNewFiles();
-                
-            }
-            catch (LocalisationEditorException e)
-            {
-                m_messageBoxVM.ShowErrorMessage(e);
-                if (e.Exit)
+
+                // When no file is in use yet, the message adds a reminder to pick in-use files and
+                // a primary file.
+                if (m_handler.IsInUseListEmpty())
                 {
-                    Logger.LogCrash("LocalisationEditorException", e);
-                    Application.Current.Shutdown();
+                    m_messageBoxVM.ShowHelpMessage("New files added successfully! Remember to set the wanted files in use and set the primary file!");
                 }
                 else
                 {
-                    Logger.LogError(e);
-                }
-            }
-            CollectionChanged();
-        }
-
-        private void RemoveSelected()
-        {
-            // Removes every in-use file of the active group, not rows highlighted in the grid.
-            // Both active lists must be non-empty, otherwise an error message is shown.
-            if (m_fileGroupVM.FilesActiveFileInfoList.Count > 0 && m_fileGroupVM.FilesActiveResourceFiles.Count != 0)
-            {
-                foreach (LocalisationEditorFileInfo fileInfo in m_fileGroupVM.FilesActiveResourceFiles)
-                {
-                    if (fileInfo.InSearchUse)
-                    {
-                        m_settings.RemoveFile(fileInfo);
-                    }
-                }
-            }
-            else
-            {
-                Logger.LogError("SettingsViewModel: No selected files/directories in list");
-              
-                m_messageBoxVM.ShowErrorMessage("No selected files/directories in list");
-            }
-            CollectionChanged();
-        }
-
-        private void RemoveAll()
-        {
-            m_settings.RemoveAll();
-            CollectionChanged();
-        }
-
-        /// <summary>
-        /// Depends on HasDuplicates from the last CollectionChanged. When it is false, only a help
-        /// message is shown.
-        /// </summary>
-        private void DeleteDuplicates()
-        {
-            if (HasDuplicates)
-            {
-                try
-                {
-                    ConfirmDeletion(ConfirmDeleteDuplicates);
-                }
-                catch (LocalisationEditorException e)
-                {
-                    m_messageBoxVM.ShowErrorMessage(e);
-                    if (e.Exit)
-                    {
-                        Logger.LogCrash("LocalisationEditorException", e);
-                        Application.Current.Shutdown();
-                    }
-                    else
-                    {
-                        Logger.LogError(e);
-                    }
-                }
-            }
-            else
-            {
-                m_messageBoxVM.ShowHelpMessage(NoDuplicates);
-            }
-            // Rescans so HasDuplicates and the buttons reflect the files after the action.
-            CollectionChanged();
-        }
-
-        /// <summary>
-        /// A missing active group or path list adds nothing. The finally block refreshes the state
-        /// even when an exception propagates.
-        /// </summary>
-        private void AddAllFilesInDirectory()
-        {
-            try
-            {
-                var list = m_fileGroupVM.ActiveFileGroup?.SearchPathdirectory;
-                if (list != null)
-                    foreach (var path in list)
-                        SettingsHelper.AddDirectoryPath(path, m_settings);
-            }
-             catch (LocalisationEditorException e)
-            {
-                m_messageBoxVM.ShowErrorMessage(e);
-                Logger.LogError("SettingsViewModel: No directory paths added");
-                if (e.Exit)
-                {
-                    Logger.LogCrash("LocalisationEditorException", e);
-                    Application.Current.Shutdown();
-                }
-                else
-                {
-                    Logger.LogError(e);
-                }
-            }
-            finally
-            {
-                CollectionChanged();
-            }
-        }
-
-        private void TrySetGroupName()
-        {
-            if (m_handler.HasIllegalCharacters(GroupName))
-            {
-                m_messageBoxVM.ShowErrorMessage("Other than < > | and ! can be used in group name");
-
-            }
-            else
-            {
-                // The name goes to the active group and is also saved in the application settings.
-                m_fileGroupVM.ActiveFileGroup.GroupName = GroupName;
-                CollectionChanged();
-                Properties.Settings.Default.GroupName = GroupName;
-                Properties.Settings.Default.Save();
-            }
-        }
-
-        private void TrySetMaxResultLength()
-        {
-            // MaxResultLength is an int, so only a negative value fails the digit check. Limits: 0
-            // to 10000. Example: 10000 is accepted and 10001 is rejected.
-            if (AreAllNumeric(MaxResultLength.ToString()))
-            {
-                if (Int32.Parse(MaxResultLength.ToString()) > 10000)
-                {
-                    m_messageBoxVM.ShowErrorMessage("Longest result length is 10 000");
-                  
-                }
-                else
-                {
-                    SetMaxResultLength(Int32.Parse(MaxResultLength.ToString()));
-                }
-            }
-            else
-            {
-                m_messageBoxVM.ShowErrorMessage("Number only!");
-              
-            }
-        }
-
-        /// <summary>
-        /// True only when every character is '0'–'9'. An empty string returns true. Used on
-        /// int.ToString(), so this tests for "not negative".
-        /// </summary>
-        private bool AreAllNumeric(string input) 
-        {
-            foreach (char c in input)
-            {
-                if (c < '0' || c > '9')
-                    return false;
-            }
-            return true;
-        }
-
-        private void SetMaxResultLength(int resultLength)
-        {
-            m_settings.MaxNumOfTranslationsToStore = resultLength;
-        }
-
-        private void TrySetMaxHistoryLength()
-        {
-            if (AreAllNumeric(MaxSearchHistoryLength.ToString()))
-            {
-                // Limits: 0 to 100. Example: 100 is accepted and 101 is rejected.
-                if (Int32.Parse(MaxSearchHistoryLength.ToString()) > 100)
-                {
-          
-                    m_messageBoxVM.ShowErrorMessage("Longest history length is 100");
-                }
-                else
-                {
-                    SetMaxHistoryLength(Int32.Parse(MaxSearchHistoryLength.ToString()));
-                }
-            }
-            else
-            {
-                m_messageBoxVM.ShowErrorMessage("Number only!");
-            }
-        }
-
-        /// <summary>
-        /// Updates both the stored setting and the live history handler, which ApplySucceeded must
-        /// already have created.
-        /// </summary>
-        private void SetMaxHistoryLength(int historyLength)
-        {
-            m_settings.MaxNumOfFaultyTranslation = historyLength;
-            m_historyHandler.MaxHistoryCount = historyLength;
-        }
-
-        /// <summary>
-        /// With no resource files both flags are cleared. Otherwise every in-use file is read for
-        /// duplicates, so each checkbox toggle costs a full scan. CheckForBaseLanguageFile can
-        /// remove all files.
-        /// </summary>
-        public void CollectionChanged()
-        {
-            if (!m_settings.HasResourceFiles)
-            {
-                HasDuplicates = false;
-                IsRemoveSelectedButtonActive = false;
-            }
-            else
-            {
-                CheckIfDuplicatekeys();
-                CheckForRemoveSelectedButton();
-                CheckForBaseLanguageFile();
-            }
-        }
-
-        /// <summary>
-        /// Clearing the flag keeps ProcessParentData from asking to save settings changes.
-        /// </summary>
-        public void TabInstaceChanged()
-        {
-            m_settings.HasTranlationBeenChanged = false;
-        }
-
-        /// <summary>
-        /// Clears the tab flag so the next Activated takes the normal path. The language list is
-        /// cleared for the next popup.
-        /// </summary>
-        private void DeclineTabSettingChange()
-        {
-            m_dataHolderVM.IsValueFromTab = false;
-            LanguageList = null;
-            ShowPopup = false;
-        }
-
-        /// <summary>
-        /// The accept button serves two popups. Without a data folder it opens the folder picker;
-        /// otherwise it reloads the data and reevaluates the base language.
-        /// </summary>
-        private void TrySetSetting()
-        {
-            if (!IsDataFolderSet)
-            {
-                SetDataFileDirecory();
-                m_dataHolderVM.IsValueFromTab = false;
-                LanguageList = null;
-                ShowPopup = false;
-            }
-            else
-            {
-                m_dataHolderVM.IsValueFromTab = true;
-                ProcessParentData();
-            }
-        }
-
-        /// <summary>
-        /// "" means the dialog was cancelled and settings stay untouched. The folder is saved
-        /// before reloading so LoadSettings reads from the new folder. The file group view model is
-        /// then synced from the reloaded settings.
-        /// </summary>
-        public void SetDataFileDirecory()
-        {
-            var newDataFolder = m_handler.SetFileDirectory("Please select a new working directory");
-            if (newDataFolder == "")
-            {
-                Logger.Log("FolderBrowserDialog: Dialog cancelled");
-                return;
-            }
-            try
-            {
-                m_settings.DataFolder = newDataFolder;
-                m_settings.SaveSettings();
-                SettingsHelper.LoadSettings(m_settings);
-
-                m_fileGroupVM.NumberOfGroups = m_settings.NumberOfFileGroups;
-                m_fileGroupVM.ActiveFileGroup = m_settings.ActiveFileGroup;
-                m_fileGroupVM.FileGroupViewModelChanged();
-
-                if (m_fileGroupVM.ActiveFileGroup != null)
-                {
-                    GroupName = m_fileGroupVM.ActiveFileGroup.GroupName;
+                    m_messageBoxVM.ShowHelpMessage("New files added successfully!");
                 }
             }
             catch (LocalisationEditorException ex)
             {
                 m_messageBoxVM.ShowErrorMessage(ex);
+            }
+        }
 
-                if (ex.Exit)
-                {  
-                    Logger.LogCrash("LocalisationEditorException", ex);
-                    Application.Current.Shutdown();
+        protected virtual void DeleteDuplicateKeysAction()
+        {
+            // The deletion runs before the dialog opens. The dialog only reports the result and
+            // cannot be declined.
+            var result = m_handler.DeleteDuplicates();
+            m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = result, IsDeclinable = false });
+        }
+
+        protected virtual void AddAllFilesAction()
+        {
+            var directory = m_handler.SetFileDirectory(AddAllFilesMessage);
+
+            // A null or empty directory means the folder choice gave no usable path.
+            if (directory == null || directory == string.Empty)
+            {
+                m_messageBoxVM.ShowErrorMessage("Chosen directory is not valid!");
+                return;
+            }
+
+            try
+            {
+                // Every file matching "strings*.resx" in the directory and all its subdirectories
+                // is offered for selection.
+                var selectionDialog = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = ChooseFilesMessage, IsDeclinable = true, InputStrings = LocalisationEditorFileInfoHelper.GetFilesInAllDirectories(directory, "strings*.resx"), SelectableStrings = true });
+
+                if (selectionDialog != null)
+                {
+                    // Declined is checked before SelectedStrings, so a declined dialog reports no
+                    // change even when nothing was selected.
+                    if (selectionDialog.Declined)
+                    {
+                        m_messageBoxVM.ShowHelpMessage("No changes were made");
+                    }
+                    else if (selectionDialog.SelectedStrings == null)
+                    {
+                        m_messageBoxVM.ShowErrorMessage("No files were chosen");
+                    }
+                    else if (selectionDialog.Accepted)
+                    {
+                        SettingsHelper.AddFiles(selectionDialog.SelectedStrings, m_settings, false);
+
+                        if (m_handler.IsInUseListEmpty())
+                        {
+                            m_messageBoxVM.ShowHelpMessage("All files added successfully! Remember to set the files you want in use and set the primary file!");
+                        }
+                        else
+                        {
+                            m_messageBoxVM.ShowHelpMessage("All files added successfully!");
+                        }
+                    }
+                    else
+                    {
+                        m_messageBoxVM.ShowHelpMessage("No changes were made");
+                    }
                 }
                 else
                 {
-                    Logger.LogError(ex);
+                    m_messageBoxVM.ShowErrorMessage("Something went wrong with adding all files");
+                }
+            }
+            catch (LocalisationEditorException ex)
+            {
+                m_messageBoxVM.ShowErrorMessage(ex);
+            }
+        }
+
+        protected virtual void InitSettings()
+        {
+            // These assignments go through the setters, which write the same values back into
+            // m_settings.
+            SearchHistoryLength = m_settings.SearchHistoryLength;
+            SearchResultListLength = m_settings.SearchResultListLength;
+        }
+
+        protected virtual void InitHandler()
+        {
+            m_handler = new SettingsHandler(m_settings);
+        }
+
+        protected void AddGroupAction()
+        {
+            ShowAddGroupPopUp = true;
+        }
+
+        protected void AcceptAddingAction()
+        {
+            try
+            {
+                // The result is not used. This call can stop the add only by throwing a
+                // LocalisationEditorException, which the catch below reports.
+                FileGroupVM.IsNameAlreadyInUse(GroupName);
+
+                if (m_handler.HasIllegalCharacters(GroupName) == false)
+                {
+                    FileGroupVM.AddNewGroup(GroupName);
+                    m_messageBoxVM.ShowHelpMessage("Group \"" + GroupName + "\" was created successfully and it is now active");
+
+                    // The popup closes only on success. After a failure it stays open with the
+                    // typed name, so the user can correct it.
+                    ShowAddGroupPopUp = false;
+                    GroupName = "Group Name";
+                    Logger.Log("SettingsViewModel: Adding group successful");
+                }
+                else
+                {
+                    // Throwing here sends the message through the same error display as the
+                    // duplicate-name check.
+                    throw new LocalisationEditorException("Groupname \"" + GroupName + "\" contains illegal characters", false);
+                }
+            }
+            catch (LocalisationEditorException ex)
+            {
+                m_messageBoxVM.ShowErrorMessage(ex);
+            }
+        }
+
+        protected void DeclineAddingAction()
+        {
+            ShowAddGroupPopUp = false;
+            Logger.Log("SettingsViewModel: Adding group cancelled");
+        }
+
+        /// <summary>
+        /// The caller must ensure ActiveFileGroup is not null. The other tabs are enabled only when
+        /// the group has a primary file.
+        /// </summary>
+        protected void SetActiveGroup()
+        {
+            FileGroupVM.SetActiveGroup(FileGroupVM.ActiveFileGroup);
+
+            if (FileGroupVM.ActiveFileGroup.PrimaryFile != null)
+            {
+                m_parentVM.SetTabsEnabled(true);
+            }
+            else
+            {
+                m_parentVM.SetTabsEnabled(false);
+                m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
+            }
+
+            if (FileGroupVM.ActiveFileGroup.GroupName == TempGroupName)
+            {
+                m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" is now active. You can create a new group out of these selected files");
+            }
+            else
+            {
+                m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" is now active");
+            }
+
+            Logger.Log("SettingsViewModel: Active group set");
+        }
+
+        protected void DeleteGroupAction()
+        {
+            var selectionDialog = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "Are you sure you want to delete group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\"", IsDeclinable = true });
+
+            if (selectionDialog.Accepted)
+            {
+                FileGroupVM.DeleteGroup();
+
+                // When the last group is gone, the view falls back to the default group and
+                // disables the other tabs until a primary file is set.
+                if (FileGroupVM.FileGroups.Count == 0)
+                {
+                    m_parentVM.SetTabsEnabled(false);
+                    FileGroupVM.SetDefaultGroup();
+                    m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
+                }
+                else if (FileGroupVM.ActiveFileGroup.GroupName == TempGroupName)
+                {
+                    m_messageBoxVM.ShowHelpMessage("Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" set as active.");
+                }
+                else
+                {
+                    m_messageBoxVM.ShowHelpMessage("Deletion successful! Group \"" + FileGroupVM.ActiveFileGroup.GroupName + "\" set as active.");
+                }
+            }
+        }
+
+        protected void RemoveAllFilesAction()
+        {
+            // With no files, nothing is asked and nothing changes.
+            if (m_settings.ResourceFiles.Count > 0)
+            {
+                var selectionDialog = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "Are you sure you want to remove all resource files from this extension?\r\nAll groups will also be removed.\r\n\r\nThe files will not be removed from your computer.", IsDeclinable = true });
+
+                if (selectionDialog.Accepted)
+                {
+                    // Files are cleared before groups. Because ResourceFiles shares this list, it
+                    // is emptied too.
+                    m_settings.ResourceFiles.Clear();
+                    FileGroupVM.ClearFileGroups();
+                    m_parentVM.SetTabsEnabled(false);
+                    m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
                 }
             }
         }
 
         /// <summary>
-        /// Reloads data files and the default base language, then enables all tabs. A popup appears
-        /// only when the base language differs from the default or the settings were changed. Only
-        /// the changed branch fills the language list.
+        /// Removes the selected file from the list and from every group. If the file is a group's
+        /// primary, those groups are removed first, after confirmation.
         /// </summary>
-        private void ProcessParentData()
+        protected void RemoveSelectedFileAction()
         {
-            LocalisationEditorData.ReadDataFiles();
-            m_settings.ReadDefaultBaseLanguage();
-            LoadNewBaseLanguage();
-            IsDataFolderSet = m_settings.IsDataFolderSet;
-            m_parentViewModel.SetTabsActive(true);
-            if (NewBaseLanguage == m_settings.DefaultBaseLanguage && !m_settings.HasTranlationBeenChanged)
+            if (SelectedFile != null)
             {
-                return;
-            }
-            if (m_settings.HasTranlationBeenChanged)
-            {
-                PopupMessage = "You have changed something, in the settings tab! \r\nDo you want to save changes and use these settings?";
-                PopupAnswerButtonText = "Save settings";
-                PopupDeclineButtonText = "Don't save";
-                LanguageList = LocalisationEditorData.LanguageList;
-                ShowPopup = true;
+                if (!FileGroupVM.IsFilePrimaryInGroup(SelectedFile))
+                {
+                    var selectionDialog = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "Are you sure you want to remove file\r\n\"" + SelectedFile.FileName + "\"\r\nfrom this extension?\r\nThe file will not be removed from your computer.", IsDeclinable = true });
+
+                    if (selectionDialog.Accepted)
+                    {
+                        // Files are matched by FilePath, not by reference.
+                        foreach (LocalisationEditorFileInfo resourceFile in ResourceFiles)
+                        {
+                            if (SelectedFile.FilePath == resourceFile.FilePath)
+                            {
+                                Logger.Log("SettingsViewModel: " + resourceFile.FileName + " removed");
+                                m_messageBoxVM.ShowHelpMessage("File " + resourceFile.FileName + " Removed!");
+                                FileGroupVM.RemoveFromGroups(SelectedFile);
+                                ResourceFiles.Remove(resourceFile);
+                                // The loop must stop right after Remove, because changing the
+                                // collection during foreach makes the next step of the enumerator
+                                // throw.
+                                break;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    var folder = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "The file is set as primary in a group, if you remove it, the group(s) will also be removed.", IsDeclinable = true });
+
+                    if (folder.Accepted)
+                    {
+                        // Groups whose primary is this file go first. Then the file is taken out
+                        // of the groups that remain.
+                        FileGroupVM.RemoveGroupsWithGivenPrimary(SelectedFile);
+
+                        foreach (LocalisationEditorFileInfo resourceFile in ResourceFiles)
+                        {
+                            if (SelectedFile.FilePath == resourceFile.FilePath)
+                            {
+                                Logger.Log("SettingsViewModel: " + resourceFile.FileName + " removed");
+                                m_messageBoxVM.ShowHelpMessage("File " + resourceFile.FileName + " Removed!");
+                                FileGroupVM.RemoveFromGroups(SelectedFile);
+                                ResourceFiles.Remove(resourceFile);
+                                break;
+                            }
+                        }
+
+                        // The active group falls back to the first remaining group, or to the
+                        // default group if none remain.
+                        if (FileGroupVM.FileGroups.Count > 0)
+                        {
+                            FileGroupVM.ActiveFileGroup = FileGroupVM.FileGroups.ElementAt(0);
+                        }
+                        else
+                        {
+                            FileGroupVM.SetDefaultGroup();
+                        }
+
+                        if (FileGroupVM.ActiveFileGroup != null && FileGroupVM.ActiveFileGroup.PrimaryFile == null)
+                        {
+                            m_parentVM.SetTabsEnabled(false);
+                            m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
+                        }
+                    }
+                }
             }
             else
             {
-                PopupMessage = "Set new base language \"" + NewBaseLanguage + "\"?";
-                PopupAnswerButtonText = "Set language";
-                PopupDeclineButtonText = "Keep default";
-                ShowPopup = true;
+                m_messageBoxVM.ShowErrorMessage("Select a file before removing it");
             }
-        }
 
-        /// <summary>
-        /// Fills the lines shown in the popup list. message is the scan text from
-        /// CheckResourceFilesForDuplicateKeys.
-        /// </summary>
-        public void DeleteDuplicates(string message)
-        {
-            ConfirmationCollection.Clear();
-            ConfirmationCollection.Add("Are you sure you want to delete duplicate keys!");
-            ConfirmationCollection.Add(message);
-            ConfirmationCollection.Add(" ");
-            ConfirmationCollection.Add("***ALL DUPLICATES WILL BE LOST!***");
-        }
-
-        public void CheckIfDuplicatekeys()
-        {
-            string duplicates = m_handler.CheckResourceFilesForDuplicateKeys();
-            if (duplicates.CompareTo("Duplicates:") == 0)
+            // This check runs on every path, including a cancelled dialog or no selection. Tabs
+            // are disabled when no files remain or when the active group's primary is no longer in
+            // the list.
+            if (ResourceFiles.Count == 0 || !ResourceFiles.Contains(FileGroupVM.ActiveFileGroup.PrimaryFile))
             {
-                HasDuplicates = false;
-            }
-            else
-            {
-                HasDuplicates = true;
-                DeleteDuplicates(duplicates);
+                m_parentVM.SetTabsEnabled(false);
+                m_messageBoxVM.ShowPriorityMessage("Please add files, select them in use and set a primary file");
             }
         }
 
-        /// <summary>
-        /// Did group have any files and are they in use: -> enable/disable buttons
-        /// </summary>
-        public void CheckForRemoveSelectedButton()
+        protected void CheckDuplicateKeysAction()
         {
-            // Enabled only when the active group lists files and at least one resource file is in
-            // search use.
-            if (m_fileGroupVM.FilesActiveFileInfoList.Count != 0 && !m_handler.IsInUseListEmpty())
-            {
-                IsRemoveSelectedButtonActive = true; ;
-            }
-            else
-            {
-                IsRemoveSelectedButtonActive = false;
-            }
+            // The dialog only shows the report text. No keys are changed here.
+            m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = m_handler.CheckResourceFilesForDuplicateKeys() });
         }
-
-        /// <summary>
-        /// When no file matches the default base language while the active group has files, all
-        /// files are removed and the user is told why.
-        /// </summary>
-        public void CheckForBaseLanguageFile()
-        {
-            bool baseLanguageExists = m_settings.CheckForBaseLanguageFile();
-            if (!baseLanguageExists && m_fileGroupVM.FilesActiveFileInfoList.Count > 0)
-            {              
-                m_settings.RemoveAll();
-                m_messageBoxVM.ShowErrorMessage("All group files removed! Default Base language " + m_settings.DefaultBaseLanguage + " was not found from files");
-            }
-        }
-
-        public void ApplySucceeded()
-        {
-           // The only place the history handler is created. SetMaxHistoryLength depends on it.
-           m_historyHandler = new HistoryHandler(m_settings.PathToHistoryFile);
-            if (!AreAllNumeric(m_settings.MaxNumOfTranslationsToStore.ToString()))
-            {
-                MaxResultLength = m_settings.MaxNumOfTranslationsToStore;
-            }
-            if (!AreAllNumeric(m_settings.MaxNumOfFaultyTranslation.ToString()))
-            {
-                MaxSearchHistoryLength = m_settings.MaxNumOfFaultyTranslation;
-            }
-        }
-
-        private void ConfirmDeletion(string question)
-        {
-            ShowPopup = true;
-            ConfirmationCollection.Clear();
-            PopupMessage = question;
-            PopupAnswerButtonText = ConfirmDeleteButtonText;
-            m_handler.DeleteDuplicates();
-        }
-
+        #endregion Methods
     }
 }

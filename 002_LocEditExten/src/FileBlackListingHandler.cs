@@ -8,14 +8,6 @@ using System.Text;
 namespace LocEditExten
 {
     /// <summary>
-    /// Interface to go from black listing handling class to visual studio service class.
-    /// </summary>
-    public interface IFileBlacklister
-    {
-        string SolutionPath { get; set; }
-    }
-
-    /// <summary>
     /// Class to handle file.
     /// </summary>
     public class FileBlackListingHandler : IFileBlacklister

@@ -7,14 +7,6 @@ using System.Linq;
 namespace LocEditExten
 {
     /// <summary>
-    /// Interface to solution primary file lister.
-    /// </summary>
-    public interface ISolutionPrimaryFileLister
-    {
-        string SolutionPath { get; set; }
-    }
-
-    /// <summary>
     /// Class to handle file updates.
     /// </summary>
     public class SolutionPrimaryFileHandler : ISolutionPrimaryFileLister

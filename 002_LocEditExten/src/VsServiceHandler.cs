@@ -2,7 +2,6 @@ using EnvDTE;
 using EnvDTE80;
 using LocalisationEditor;
 using LocalisationEditor.LocalisationEditorDialog;
-using LocEditExten.BindingValues;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.TextManager.Interop;
