@@ -32,5 +32,32 @@ namespace LocalisationEditor.Tests
             Assert.Equal(strings, Assert.Single(read.ResourceFiles).FilePath);
             Assert.True(read.ResourceFiles[0].PrimarySearchFile);
         }
+
+        [Fact]
+        public void LoadSettings_ReportsUnknownKeysAndBadValues_AndKeepsTheDefaults()
+        {
+            File.WriteAllLines(Path.Combine(Folder, "LocalisationEditorSettings.txt"), new[]
+            {
+                "# comment",
+                "KeySearchHistoryLength|many",
+                "ShowNotFoundTranslations|yes",
+                "NoSuchSetting|1",
+                "KeySearchResultsLength|5",
+                "FilePaths|",
+                Path.Combine(Folder, "missing.resx"),
+            });
+            var provider = new SettingsProvider(null);
+            LocalisationEditorSettings settings = provider.LoadSettings();
+
+            Assert.Equal(4, provider.ErrorList.Count);
+            Assert.Contains("KeySearchHistoryLength|many", provider.ErrorList[0]);
+            Assert.Contains("ShowNotFoundTranslations|yes", provider.ErrorList[1]);
+            Assert.Contains("NoSuchSetting|1", provider.ErrorList[2]);
+            Assert.Contains("missing.resx", provider.ErrorList[3]);
+            Assert.Equal(20, settings.SearchHistoryLength);
+            Assert.True(settings.ShowNotFoundTranslations);
+            Assert.Equal(5, settings.SearchResultListLength);
+            Assert.Empty(settings.ResourceFiles);
+        }
     }
 }

@@ -105,9 +105,13 @@ namespace LocalisationEditor
             XName nameAttr = "name";
             xml.SetAttributeValue(nameAttr, key);
             xml.SetAttributeValue(XNamespace.Xml + "space", "preserve");
-            // Appends after the last data element. If the file has no data element, Last throws
-            // InvalidOperationException.
-            Document.Descendants("data").Last().AddAfterSelf(xml);
+            // Appends after the last data element, or at the end of the root element when the
+            // file has none yet, as a new language file.
+            XElement lastData = Document.Descendants("data").LastOrDefault();
+            if (lastData != null)
+                lastData.AddAfterSelf(xml);
+            else
+                Document.Root.Add(xml);
 
             try
             {

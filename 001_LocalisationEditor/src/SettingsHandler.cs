@@ -20,10 +20,10 @@ namespace LocalisationEditor
         protected LocalisationEditorSettings m_settings;
         /// <summary>
         /// Maps a file path to the duplicate keys found in that file. Only files with at least one
-        /// duplicate get an entry. CheckResourceFilesForDuplicateKeys must run before
-        /// DeleteDuplicates reads it.
+        /// duplicate get an entry. It starts empty, so DeleteDuplicates scans the files itself when
+        /// CheckResourceFilesForDuplicateKeys has not run.
         /// </summary>
-        protected Dictionary<string, List<string>> m_duplicatesInFiles;
+        protected Dictionary<string, List<string>> m_duplicatesInFiles = new Dictionary<string, List<string>>();
 
         #endregion Member variables
 
