@@ -27,5 +27,16 @@ namespace LocEditExten
                 viewModel.FileCollectionChanged();
             }
         }
+
+        /// <summary>
+        /// Tells whether the key is used in the open solution, without deleting anything.
+        /// </summary>
+        protected void CheckInSolutionButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            if (this.DataContext is KeyDeletionViewModel viewModel)
+            {
+                viewModel.CheckIfKeyIsInSolution();
+            }
+        }
     }
 }
