@@ -83,13 +83,13 @@ namespace LocalisationEditor
                 TranslationSearchTextBox.SelectAll();
             }
 
-            // Enter on a result acts like a double-click. Handled is set so the grid does not also
-            // move to the next row.
+            // Enter on a result acts like a double-click. A key event comes from the focused cell.
+            // Handled is set so the grid does not also move to the next row.
             if (e.Key == Key.Return)
             {
-                var textBlock = e.OriginalSource as TextBlock;
+                var cell = e.OriginalSource as DataGridCell;
 
-                if (textBlock != null)
+                if (cell != null)
                 {
                     var vm = DataContext as TranslationSearchViewModel;
 
