@@ -1,4 +1,6 @@
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
 using LocalisationEditor;
 using Xunit;
 
@@ -80,6 +82,38 @@ namespace LocalisationEditor.Tests
             Assert.Same(m_english, bound.PrimaryFile);
             Assert.Equal(new[] { m_primary, m_english }, bound.GroupList);
             Assert.Empty(loaded.ErrorList);
+        }
+
+        [Fact]
+        public void RemovingAGroupsPrimaryFile_RemovesThatGroup_AndKeepsATemporaryGroupWithoutPrimary()
+        {
+            var groups = new ObservableCollection<FileGroup>();
+            var viewModel = new FileGroupViewModel(groups, new FileGroup(), m_settings, null);
+            groups.Add(new FileGroup { GroupName = "English", PrimaryFile = m_english, GroupList = { m_english, m_swedish } });
+
+            viewModel.RemoveGroupsWithGivenPrimary(m_english);
+            Assert.Equal(SettingsViewModel.TempGroupName, Assert.Single(groups).GroupName);
+        }
+
+        [Fact]
+        public void Provider_SkipsMalformedLines_AndLoadsTheGroupsAfterThem()
+        {
+            File.WriteAllLines(Path.Combine(Folder, "LocalisationEditorFileGroups.txt"), new[]
+            {
+                "FilePath|" + m_primary.FilePath,
+                "FileGroup|First",
+                "FilePath|!" + m_primary.FilePath,
+                "no separator",
+                "Unknown|line",
+                "FileGroup|!Second",
+                "FilePath|!" + m_english.FilePath,
+                "FilePath|" + m_swedish.FilePath,
+            });
+            var loaded = new FileGroupProvider(m_settings, null);
+
+            Assert.Equal(new[] { "First", "Second" }, loaded.FileGroups.Select(g => g.GroupName));
+            Assert.Equal("Second", loaded.ActiveGroup.GroupName);
+            Assert.Equal(new[] { m_english, m_swedish }, loaded.FileGroups[1].GroupList);
         }
     }
 }

@@ -84,16 +84,18 @@ namespace LocalisationEditor.Tests
         }
 
         [Fact]
-        public void EditTranslations_RefusesAngleBrackets()
+        public void EditTranslations_RefusesAngleBrackets_AndWritesNoRowOfTheEdit()
         {
             var handler = new SearchAndEditHandler(m_settings);
             handler.FindKeyTranslationsAsync("ab_one").Wait();
             var grid = new ObservableCollection<TranslationObject>(handler.Translations.Select(t => new TranslationObject(t)));
+            grid.Single(t => t.FilePath == m_english).Translation = "Uno";
             grid.Single(t => t.FilePath == m_primary).Translation = "<b>Yksi</b>";
 
-            var changes = handler.CheckTranslationObjectchanges(grid).ToList();
+            var changes = handler.CheckTranslationObjectchanges(grid).OrderBy(t => t.FilePath == m_primary).ToList();
             Assert.Throws<LocalisationEditorException>(() => handler.EditKey(changes, "ab_one"));
             Assert.DoesNotContain("<b>", File.ReadAllText(m_primary));
+            Assert.DoesNotContain("Uno", File.ReadAllText(m_english));
         }
 
         [Fact]

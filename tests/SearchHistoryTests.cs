@@ -12,7 +12,6 @@ namespace LocalisationEditor.Tests
             var settings = new LocalisationEditorSettings { SearchHistoryLength = 3 };
             string path = Path.Combine(Folder, "KeySearchHistory.txt");
             var history = new SearchHistoryHandler(path, settings);
-            history.HistoryCollectionChangedEvent += (sender, list) => { };
 
             foreach (string key in new[] { "a", "b", "c", "d", "b", "btn*", "btn_ok" })
             {

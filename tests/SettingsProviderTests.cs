@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using LocalisationEditor;
+using LocalisationEditor.LocalisationEditorDialog;
 using Xunit;
 
 namespace LocalisationEditor.Tests
@@ -58,6 +60,60 @@ namespace LocalisationEditor.Tests
             Assert.True(settings.ShowNotFoundTranslations);
             Assert.Equal(5, settings.SearchResultListLength);
             Assert.Empty(settings.ResourceFiles);
+        }
+
+        [Fact]
+        public void WriteSettings_PutsAMissingFilePathsLineLast_SoEverySettingIsReadBack()
+        {
+            string strings = WriteResx("strings.resx", "ok", "Ok");
+            File.WriteAllLines(Path.Combine(Folder, "LocalisationEditorSettings.txt"), new[] { "KeySearchHistoryLength|7" });
+            var provider = new SettingsProvider(null);
+            LocalisationEditorSettings settings = provider.LoadSettings();
+            settings.ShowNotFoundTranslations = false;
+            settings.ResourceFiles.Add(Info(strings, primary: true));
+            provider.WriteSettings();
+
+            var reloaded = new SettingsProvider(null);
+            LocalisationEditorSettings read = reloaded.LoadSettings();
+            Assert.Empty(reloaded.ErrorList);
+            Assert.Equal(7, read.SearchHistoryLength);
+            Assert.False(read.ShowNotFoundTranslations);
+            Assert.Equal(strings, Assert.Single(read.ResourceFiles).FilePath);
+        }
+
+        [Fact]
+        public void Editor_StartsWithEmptySettings_WhenTheSettingsFileCannotBeOpened()
+        {
+            Directory.CreateDirectory(Path.Combine(Folder, "LocalisationEditorSettings.txt"));
+            var editor = new EditorStart();
+
+            Assert.Empty(editor.LoadSettings().ResourceFiles);
+            Assert.Contains("will not be saved", Assert.Single(editor.Shown));
+        }
+
+        /// <summary>
+        /// The editor's start as far as its settings, answering every dialog with Accept.
+        /// </summary>
+        private class EditorStart : MainWindowViewModel, IDialogService
+        {
+            public readonly List<string> Shown = new List<string>();
+
+            public EditorStart()
+            {
+                m_dialogService = this;
+            }
+
+            public LocalisationEditorSettings LoadSettings()
+            {
+                InitSettings();
+                return m_settings;
+            }
+
+            public DialogResult ShowDialog(DialogData dialogType)
+            {
+                Shown.Add(dialogType.DialogText);
+                return new DialogResult { Accepted = true };
+            }
         }
     }
 }

@@ -183,14 +183,15 @@ namespace LocalisationEditor
             return false;
         }
         /// <summary>
-        /// The temporary group is kept even when its primary matches. i is stepped back after a
-        /// removal so the element shifted into slot i is checked too.
+        /// The temporary group is kept even when its primary matches, and a group without a primary
+        /// is kept too. i is stepped back after a removal so the element shifted into slot i is
+        /// checked too.
         /// </summary>
         public void RemoveGroupsWithGivenPrimary(LocalisationEditorFileInfo selectedFile)
         {
             for(int i = 0; i < FileGroups.Count; i++)
             {
-                if(FileGroups[i].PrimaryFile.FilePath == selectedFile.FilePath && FileGroups[i].GroupName != TempGroupName)
+                if(FileGroups[i].PrimaryFile != null && FileGroups[i].PrimaryFile.FilePath == selectedFile.FilePath && FileGroups[i].GroupName != TempGroupName)
                 {
                     FileGroups.Remove(FileGroups[i]);
                     i--;
@@ -199,7 +200,8 @@ namespace LocalisationEditor
         }
         /// <summary>
         /// Removes every entry with the path from every group, including the temporary one; a
-        /// group's PrimaryFile is left untouched.
+        /// group's PrimaryFile is left untouched. i is stepped back after a removal so the entry
+        /// shifted into slot i is checked too.
         /// </summary>
         public void RemoveFileFromGroups(LocalisationEditorFileInfo selectedFile)
         {
@@ -210,6 +212,7 @@ namespace LocalisationEditor
                     if(group.GroupList[i].FilePath == selectedFile.FilePath)
                     {
                         group.GroupList.Remove(group.GroupList[i]);
+                        i--;
                     }
                 }
             }

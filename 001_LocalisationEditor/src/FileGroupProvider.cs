@@ -24,6 +24,7 @@ namespace LocalisationEditor
         public List<string> ErrorList { get; set; } = new List<string>();
 
         private IDialogService m_dialogService;
+        private bool m_loadFailed;
 
         public FileGroupProvider (LocalisationEditorSettings settings, IDialogService dialogService)
         {
@@ -39,7 +40,8 @@ namespace LocalisationEditor
 
         /// <summary>
         /// OpenOrCreate makes a missing file an empty one, giving no groups instead of an error.
-        /// Any failure is only logged, so a half-read file leaves the groups read so far.
+        /// A failure leaves the groups read so far; the user is told, and the file is not saved
+        /// over with them.
         /// </summary>
         public void LoadFileGroups()
         {
@@ -64,6 +66,8 @@ namespace LocalisationEditor
             catch (Exception e)
             {
                 Logger.LogError("FileGroupProvider: Loading filegroups failed!", e);
+                m_loadFailed = true;
+                m_dialogService?.ShowDialog(new DialogData { DialogText = "Loading file groups from \"" + FileGroupFilePath + "\" failed.\r\n\r\nYour filegroups will not be saved." });
             }
         }
         /// <summary>
@@ -72,6 +76,10 @@ namespace LocalisationEditor
         /// </summary>
         public void WriteFileGroups(object fileGroupViewModel)
         {
+            if (m_loadFailed)
+            {
+                return;
+            }
             FileGroupViewModel fileGroupViewModelCasted = fileGroupViewModel as FileGroupViewModel;
             if (fileGroupViewModelCasted != null)
             {
@@ -247,9 +255,8 @@ namespace LocalisationEditor
             return builder.ToString();
         }
         /// <summary>
-        /// Blank and "#" lines are skipped. A line without "|" throws IndexOutOfRangeException,
-        /// which none of the catches below handle, so it escapes to LoadFileGroups and stops
-        /// loading.
+        /// Blank and "#" lines are skipped. A line that can't be read, such as one without "|" or
+        /// of an unknown type, is logged and skipped, and loading goes on with the next line.
         /// </summary>
         private void ProcessLine(string line)
         {
@@ -258,20 +265,20 @@ namespace LocalisationEditor
                 bool startsWithExclamation = false;
                 string solutionBindingPath = null;
 
-                string[] split = line.Split('|');
-                if (split.ElementAt(1).StartsWith("!"))
-                {
-                    startsWithExclamation = true;
-                }
-                // Only exactly three fields count as a binding path; with four or more fields the
-                // path is ignored.
-                if (split.Count() == 3)
-                {
-                    solutionBindingPath = split.ElementAt(2);
-                }
-
                 try
                 {
+                    string[] split = line.Split('|');
+                    if (split.ElementAt(1).StartsWith("!"))
+                    {
+                        startsWithExclamation = true;
+                    }
+                    // Only exactly three fields count as a binding path; with four or more fields the
+                    // path is ignored.
+                    if (split.Count() == 3)
+                    {
+                        solutionBindingPath = split.ElementAt(2);
+                    }
+
                     switch (split.ElementAt(0))
                     {
                         case "FileGroup":
@@ -304,14 +311,13 @@ namespace LocalisationEditor
                         case "FilePath":
                             {
                                 // A FilePath line before any FileGroup line makes Last() throw
-                                // InvalidOperationException, which is not caught here.
+                                // InvalidOperationException, which skips the line.
                                 ReadFilePaths(split.ElementAt(1), FileGroups.Last(), startsWithExclamation);
                                 break;
                             }
                         default:
                             {
-                                // This exception is not one of the types caught below, so an
-                                // unknown line type ends the whole load.
+                                // Caught below, so only this line is skipped.
                                 throw new LocalisationEditorException("Error while reading LocalisationEditorFileGroups.txt file. Invalid line \"" + line + "\".");
                             }
                     }
@@ -325,6 +331,18 @@ namespace LocalisationEditor
                     Logger.LogError("FileGroupProvider: Failed to read line \"" + line + "\"", e);
                 }
                 catch (OverflowException e)
+                {
+                    Logger.LogError("FileGroupProvider: Failed to read line \"" + line + "\"", e);
+                }
+                catch (ArgumentOutOfRangeException e)
+                {
+                    Logger.LogError("FileGroupProvider: Failed to read line \"" + line + "\"", e);
+                }
+                catch (InvalidOperationException e)
+                {
+                    Logger.LogError("FileGroupProvider: Failed to read line \"" + line + "\"", e);
+                }
+                catch (LocalisationEditorException e)
                 {
                     Logger.LogError("FileGroupProvider: Failed to read line \"" + line + "\"", e);
                 }

@@ -72,15 +72,17 @@ namespace LocalisationEditor
             {
                 const int firstElement = 0;
 
-                // Scrolling the row into view first lets its container be generated, because
-                // ContainerFromItem returns null for rows that are not realised.
+                // Scrolling the row into view and laying the grid out first lets its container be
+                // generated, because ContainerFromItem returns null for rows that are not realised.
+                // If it is still null, the row is selected but focus stays where it was.
                 ResultDataGrid.SelectedItem = ResultDataGrid.Items[firstElement];
                 ResultDataGrid.ScrollIntoView(ResultDataGrid.Items[firstElement]);
+                ResultDataGrid.UpdateLayout();
 
                 var item = ResultDataGrid.ItemContainerGenerator.ContainerFromItem(ResultDataGrid.Items[firstElement]) as DataGridRow;
                 // Moving focus to the next element from the row puts keyboard focus into its first
                 // cell.
-                item.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                item?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
         }
 

@@ -436,6 +436,7 @@ namespace LocalisationEditor
         private void M_searchHistory_HistoryCollectionChangedEvent(object sender, ObservableCollection<string> history)
         {
             SearchHistory = history;
+            RaisePropertyChanged("SearchHistory");
         }
 
         public void HistoryObjectSelected(string selectedItem)
@@ -910,10 +911,12 @@ namespace LocalisationEditor
                             break;
                         }
                     }
-                    Process notepadProcess = new Process();
-                    notepadProcess.StartInfo.FileName = "notepad++.exe";
-                    notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"" + $" -n{lineNumber}";
-                    notepadProcess.Start();
+                    using (Process notepadProcess = new Process())
+                    {
+                        notepadProcess.StartInfo.FileName = "notepad++.exe";
+                        notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"" + $" -n{lineNumber}";
+                        notepadProcess.Start();
+                    }
                 }
                 catch (Exception)
                 {
@@ -921,21 +924,25 @@ namespace LocalisationEditor
                     // Notepad++ is tried without it, and then Notepad.
                     try
                     {
-                        Process notepadProcess = new Process();
-                        notepadProcess.StartInfo.FileName = "notepad++.exe";
-                        notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"";
-                        notepadProcess.Start();
+                        using (Process notepadProcess = new Process())
+                        {
+                            notepadProcess.StartInfo.FileName = "notepad++.exe";
+                            notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"";
+                            notepadProcess.Start();
+                        }
                     }
                     catch (Exception)
                     {
                         try
                         {
-                            Process notepadProcess = new Process();
-                            notepadProcess.StartInfo.FileName = "notepad.exe";
-                            notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"";
-                            notepadProcess.Start();
+                            using (Process notepadProcess = new Process())
+                            {
+                                notepadProcess.StartInfo.FileName = "notepad.exe";
+                                notepadProcess.StartInfo.Arguments = "\"" + SelectedTranslationItem.FilePath + "\"";
+                                notepadProcess.Start();
+                            }
                         }
-                        catch (LocalisationEditorException error)
+                        catch (Exception error)
                         {
                             Logger.LogError("Opening file in Notepad++ failed", error);
                             m_messageBoxVM.ShowErrorMessage("Opening file in Notepad++ failed");

@@ -129,13 +129,17 @@ namespace LocalisationEditor
 
         /// <summary>
         /// Writes a new crash file holding the whole running log followed by the error, named by
-        /// UTC time to the second, e.g. CrashReport-2020-01-31_14-05-09.txt. This read sits outside
-        /// the try, so if SetDirectory never ran or Log.txt is missing, the exception propagates to
-        /// the caller.
+        /// UTC time to the second, e.g. CrashReport-2020-01-31_14-05-09.txt. The log is read under
+        /// the lock, so no Log call holds it open meanwhile. This read sits outside the try, so if
+        /// SetDirectory never ran or Log.txt is missing, the exception propagates to the caller.
         /// </summary>
         public static void LogCrash(string message, Exception e)
         {
-            string logText = File.ReadAllText(s_logFilePath);
+            string logText;
+            lock (s_lockObj)
+            {
+                logText = File.ReadAllText(s_logFilePath);
+            }
             LatestMessage = message;
             LatestException = e;
             try
@@ -158,7 +162,11 @@ namespace LocalisationEditor
 
         public static void LogCrash(Exception e)
         {
-            string logText = File.ReadAllText(s_logFilePath);
+            string logText;
+            lock (s_lockObj)
+            {
+                logText = File.ReadAllText(s_logFilePath);
+            }
             LatestException = e;
             try
             {
@@ -179,7 +187,11 @@ namespace LocalisationEditor
 
         public static void LogCrash(string message)
         {
-            string logText = File.ReadAllText(s_logFilePath);
+            string logText;
+            lock (s_lockObj)
+            {
+                logText = File.ReadAllText(s_logFilePath);
+            }
             LatestMessage = message;
             try
             {

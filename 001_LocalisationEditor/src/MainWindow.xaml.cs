@@ -20,9 +20,13 @@ namespace LocalisationEditor
             this.Closing += OnClosing;
         }
 
+        /// <summary>
+        /// The view model asks for this while it is built in this window's constructor, before the
+        /// window is shown, so the program ends here and nothing is saved.
+        /// </summary>
         public void EditorExit()
         {
-            this.Close();
+            System.Environment.Exit(0);
         }
         /// <summary>
         /// This runs on every close. Saving is skipped when DataContext is not a

@@ -17,6 +17,7 @@ namespace LocalisationEditor
         protected LocalisationEditorSettings m_settings;
         protected IDialogService m_dialogService;
         protected SettingsProvider m_settingsProvider;
+        private bool m_settingsLoadFailed;
 
         private int m_selectedTabIndex;
         public int SelectedTabIndex
@@ -66,12 +67,18 @@ namespace LocalisationEditor
 
         /// <summary>
         /// Tabs save first, then settings, then the file groups taken from the FileGroupIndex slot.
+        /// Settings and file groups are not saved when the settings could not be loaded, so the
+        /// empty defaults in use don't replace them.
         /// </summary>
         public virtual void CloseAndSave()
         {
             foreach (var tabViewModel in TabViewModels)
             {
                 tabViewModel.SaveWhenClosed();
+            }
+            if (m_settingsLoadFailed)
+            {
+                return;
             }
             m_settingsProvider.WriteSettings();
             m_fileGroupProvider.WriteFileGroups(SubViewModels[(int)SubViewModelIndex.FileGroupIndex]);
@@ -160,8 +167,10 @@ namespace LocalisationEditor
             }
             catch (LocalisationEditorException e)
             {
-                // A load failure is only reported, and construction then continues.
+                // A load failure is reported, and construction then continues with default settings.
                 m_dialogService.ShowDialog(new DialogData { DialogText = e.Message + "\r\n\r\nYour resource files, filegroups and settings will not be saved." });
+                m_settings = new LocalisationEditorSettings();
+                m_settingsLoadFailed = true;
             }
 
             // Any load error asks the user whether to continue. Anything other than Accept,

@@ -89,7 +89,7 @@ namespace LocalisationEditor
                             }
                             else
                             {
-                                if (att.EndsWith(str[1]))
+                                if (att.StartsWith(str[0]) && att.EndsWith(str[1]))
                                 {
                                     matchingLocKeyList.Add(att);
                                     size++;

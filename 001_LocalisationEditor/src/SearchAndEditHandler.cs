@@ -327,9 +327,9 @@ namespace LocalisationEditor
         public void EditKey(List<TranslationObject> newTranslations, string keyValue)
         {
             m_keyValue = keyValue;
-            // Each row is validated just before it is written. A failure part way through leaves
-            // the earlier rows already saved to disk, even though the message says no changes were
-            // made.
+            // The rows are gone through twice: the first pass only checks them, so a bad row
+            // stops the edit before any file is written, and the second pass writes them.
+            foreach (bool write in new[] { false, true })
             foreach (TranslationObject translation in newTranslations)
             {
                 if (translation.Comment != null && !(translation.Comment == string.Empty))
@@ -357,6 +357,11 @@ namespace LocalisationEditor
                     KeySearchResults.Clear();
                     keyValue = null;
                     throw new LocalisationEditorException(translation.Comment + " is not a valid Comment, no changes were made.", /*isCritical*/ false);
+                }
+
+                if (!write)
+                {
+                    continue;
                 }
 
                 // A key missing from this file is added with the keyValue argument. An existing

@@ -101,8 +101,8 @@ namespace LocalisationEditor
 
             Index = -1;
             Logger.Log("SearchHistoryHandler: KeySearchHistory list updated!");
-            // Throws NullReferenceException if no handler has subscribed.
-            HistoryCollectionChangedEvent(this, SearchHistory);
+            // With no subscribers, nothing is raised.
+            HistoryCollectionChangedEvent?.Invoke(this, SearchHistory);
         }
 
         /// <summary>

@@ -265,12 +265,21 @@ namespace LocalisationEditor
             catch (Exception e)
             {
                 Logger.LogCrash(e);
+                // Each accepted retry writes the settings again; declining leaves the file
+                // unchanged.
+                if (TryAgainDialog("Writing settings file at \"" + SettingsFilePath + "\" failed.\r\n" +
+                    "Would you like to try writing it again? "))
+                {
+                    WriteSettings();
+                }
             }
         }
 
         /// <summary>
         /// A key counts as written when some line's text before its first '|' equals the key name
-        /// exactly. Each missing key is inserted at the start of the list with its current value.
+        /// exactly. Each missing key is inserted at the start of the list with its current value,
+        /// except FilePaths, which goes last with its paths on the lines after it, as its paths
+        /// run to the end of the file.
         /// </summary>
         private void CheckAllSettingsWritten(List<string> newSettings)
         {
@@ -295,8 +304,12 @@ namespace LocalisationEditor
                 {
                     sb.Append(GetSettingString(setting.Key));
                     sb.Append('|');
+                    if (setting.Key == SettingsEnum.FilePaths)
+                    {
+                        sb.Append("\r\n");
+                    }
                     sb.Append(GetSettingValueString(setting.Key));
-                    newSettings.Insert(0, sb.ToString());
+                    newSettings.Insert(setting.Key == SettingsEnum.FilePaths ? newSettings.Count : 0, sb.ToString());
                     sb.Clear();
                 }
             }

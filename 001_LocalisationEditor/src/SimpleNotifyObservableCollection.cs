@@ -26,9 +26,8 @@ namespace LocalisationEditor
 
         private void M_collection_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Invoke with no subscriber throws NullReferenceException, so the event needs a
-            // handler before the first Add or Remove.
-            CollectionChanged.Invoke(this, e);
+            // With no subscribers, nothing is raised.
+            CollectionChanged?.Invoke(this, e);
         }
 
         public virtual new void Add(T item)

@@ -34,13 +34,13 @@ namespace LocalisationEditor
 
         /// <summary>
         /// Double-clicking the text of a result opens the key search tab for it. Clicks that do not
-        /// land on text are ignored.
+        /// land on a row's text, such as on a header, are ignored.
         /// </summary>
         private void ResultTranslationDataGrid_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             var textBlock = e.OriginalSource as TextBlock;
 
-            if (textBlock != null)
+            if (textBlock != null && ItemsControl.ContainerFromElement(TranslationResultDataGrid, textBlock) is DataGridRow)
             {
                 var vm = DataContext as TranslationSearchViewModel;
 
@@ -62,13 +62,15 @@ namespace LocalisationEditor
             {
                 const int firstElement = 0;
 
-                // Scrolling the row into view first lets its container be generated, because
-                // ContainerFromItem returns null for rows that are not realised.
+                // Scrolling the row into view and laying the grid out first lets its container be
+                // generated, because ContainerFromItem returns null for rows that are not realised.
+                // If it is still null, the row is selected but focus stays where it was.
                 TranslationResultDataGrid.SelectedItem = TranslationResultDataGrid.Items[firstElement];
                 TranslationResultDataGrid.ScrollIntoView(TranslationResultDataGrid.Items[firstElement]);
+                TranslationResultDataGrid.UpdateLayout();
 
                 var item = TranslationResultDataGrid.ItemContainerGenerator.ContainerFromItem(TranslationResultDataGrid.Items[firstElement]) as DataGridRow;
-                item.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                item?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
             }
         }
 

@@ -367,6 +367,7 @@ namespace LocalisationEditor
         private void M_searchHistory_HistoryCollectionChangedEvent(object sender, ObservableCollection<string> history)
         {
             SearchHistory = history;
+            RaisePropertyChanged("SearchHistory");
         }
 
         /// <summary>
