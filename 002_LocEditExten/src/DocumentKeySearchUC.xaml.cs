@@ -34,12 +34,14 @@ namespace LocEditExten
                     int index = 0;
 
                     ResultDataGrid.SelectedItem = ResultDataGrid.Items[index];
-                    // The first row is scrolled into view before its row container is looked up.
+                    // The first row is scrolled into view and the grid laid out before its row
+                    // container is looked up; if it is still null, focus stays where it was.
                     ResultDataGrid.ScrollIntoView(ResultDataGrid.Items[index]);
+                    ResultDataGrid.UpdateLayout();
 
                     DataGridRow dgrow = (DataGridRow)ResultDataGrid.ItemContainerGenerator.ContainerFromItem(ResultDataGrid.Items[index]);
 
-                    dgrow.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+                    dgrow?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
                 }
             }
             else if (e.Key == Key.Return && ResultDataGrid.SelectedItem != null)
@@ -56,8 +58,8 @@ namespace LocEditExten
         private void ResultDataGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             // Only double-clicks on cell text redirect, so clicks on headers or empty space do
-            // nothing.
-            if (e.OriginalSource is TextBlock && this.DataContext is DocumentKeySearchViewModel viewModel)
+            // nothing: a header's text is in no row.
+            if (e.OriginalSource is TextBlock textBlock && ItemsControl.ContainerFromElement(ResultDataGrid, textBlock) is DataGridRow && this.DataContext is DocumentKeySearchViewModel viewModel)
             {
                 e.Handled = true;
                 viewModel.RedirectToSearchKeyTab();

@@ -136,11 +136,11 @@ namespace LocEditExten
 
                 textView.GetSelectedText(out string selectedText);
 
-                // Only bring tool window to focus if it is visible.
+                // Bring the tool window to focus.
                 IVsWindowFrame toolWindowFrame = (IVsWindowFrame)package.FindToolWindow(typeof(LocEditWindow), 0, true).Frame;
-                // IsVisible returns an HRESULT, so only S_OK (1 is not S_OK) counts; this compares
-                // against 1 as the code stands, and Show only runs in that case.
-                if (toolWindowFrame.IsVisible() == 1)
+                // IsVisible returns an HRESULT: S_OK (0) for a visible window, which Show brings to
+                // the front, and S_FALSE (1) for a hidden one, which Show opens.
+                if (ErrorHandler.Succeeded(toolWindowFrame.IsVisible()))
                 {
                     ErrorHandler.ThrowOnFailure(toolWindowFrame.Show());
                 }

@@ -32,8 +32,8 @@ namespace LocEditExten
 		void ResultTranslationDataGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
 			// Only a double click on cell text opens the match, so clicks on headers or empty
-			// space do not redirect.
-			if (e.OriginalSource is System.Windows.Controls.TextBlock && DataContext is TranslationSearchViewModel viewModel)
+			// space do not redirect: a header's text is in no row.
+			if (e.OriginalSource is System.Windows.Controls.TextBlock textBlock && System.Windows.Controls.ItemsControl.ContainerFromElement(TranslationResultDataGrid, textBlock) is System.Windows.Controls.DataGridRow && DataContext is TranslationSearchViewModel viewModel)
 			{
 				viewModel.RedirectToSearchKeyTab();
 				e.Handled = true;
@@ -48,7 +48,10 @@ namespace LocEditExten
 				int index = 0;
 				TranslationResultDataGrid.SelectedItem = TranslationResultDataGrid.Items[index];
 				TranslationResultDataGrid.ScrollIntoView(TranslationResultDataGrid.Items[index]);
-				((System.Windows.Controls.DataGridRow)TranslationResultDataGrid.ItemContainerGenerator.ContainerFromItem(TranslationResultDataGrid.Items[index])).MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+				// Laying the grid out lets the row's container be generated; if it is still null,
+				// the row is selected but focus stays where it was.
+				TranslationResultDataGrid.UpdateLayout();
+				((System.Windows.Controls.DataGridRow)TranslationResultDataGrid.ItemContainerGenerator.ContainerFromItem(TranslationResultDataGrid.Items[index]))?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
 			}
 		}
 

@@ -201,8 +201,8 @@ namespace LocEditExten
                 // Lines are numbered from 1, which matches the line numbers used by GotoLine in
                 // SelectKeyFromDocument.
                 int currentLine = 1;
-                // start and end are declared outside the read loop, so a line with no matching
-                // quoted part reuses the indices from an earlier match.
+                // start and end are declared outside the read loop; an item is added only for a
+                // match, so a line with no matching quoted part adds nothing.
                 int end = -1;
                 int start = -1;
 
@@ -224,32 +224,31 @@ namespace LocEditExten
                             if (currentLineTextString.Contains(".Loc()"))
                             {
                                 // Splitting on '"' puts quoted text at odd indices, so the part
-                                // just before a ".Loc()" fragment is the key. For `x =
+                                // just before a fragment starting with ".Loc()" is the key. For `x =
                                 // "Key".Loc();` the parts are [`x = `, `Key`, `.Loc();`], and the
                                 // key is "Key".
                                 var startStringSplit = currentLineTextString.Split('"');
                                 for (int o = 0; o < startStringSplit.Length; o++)
                                 {
-                                    if (o > 0 && startStringSplit[o].Contains(".Loc()"))
+                                    if (o > 0 && startStringSplit[o].StartsWith(".Loc()"))
                                     {
-                                        // IndexOf finds the first occurrence of the key text, so
-                                        // the start can point earlier on the line when the same
-                                        // text appears before it.
-                                        start = currentLineTextString.IndexOf(startStringSplit[o - 1]);
+                                        // Every Loc() call on the line gets its own item. The key
+                                        // is found with its ".Loc()" call, so the span runs from
+                                        // the key's first letter to its closing quote.
+                                        item = new();
+                                        span = new();
+                                        start = currentLineTextString.IndexOf(startStringSplit[o - 1] + "\".Loc()");
                                         item.Translation.LocKey = startStringSplit[o - 1];
-                                        // When a line holds several Loc() calls, only the last key
-                                        // is kept, and end is always the first ".Loc()" on the
-                                        // line.
-                                        end = currentLineTextString.IndexOf("\".Loc()");
+                                        end = start + startStringSplit[o - 1].Length;
+                                        span.iEndLine = currentLine;
+                                        span.iStartLine = currentLine;
+                                        span.iEndIndex = end;
+                                        span.iStartIndex = start;
+                                        spans.Add(span);
+                                        item.Span = span;
+                                        found.Add(item);
                                     }
                                 }
-                                span.iEndLine = currentLine;
-                                span.iStartLine = currentLine;
-                                span.iEndIndex = end;
-                                span.iStartIndex = start;
-                                spans.Add(span);
-                                item.Span = span;
-                                found.Add(item);
                             }
 
                             // Second state machine to find possible enumdescription-notations.
@@ -258,27 +257,28 @@ namespace LocEditExten
                                 var startStringSplit = currentLineTextString.Split('"');
                                 for (int o = 0; o < startStringSplit.Length; o++)
                                 {
-                                    if (startStringSplit[o].Contains("[EnumDescription("))
+                                    // The key is taken as the first quoted argument after
+                                    // "[EnumDescription("; an argument that is not a string
+                                    // literal on this line gives no key.
+                                    if (startStringSplit[o].Contains("[EnumDescription(") && o + 2 < startStringSplit.Length)
                                     {
-                                        // The key is taken as the first quoted argument after
-                                        // "[EnumDescription(". When nothing follows the attribute
-                                        // text on the line, reading o + 1 or o + 2 throws
-                                        // IndexOutOfRangeException.
+                                        item = new();
+                                        span = new();
                                         start = currentLineTextString.IndexOf(startStringSplit[o + 1]);
                                         item.Translation.LocKey = startStringSplit[o + 1];
                                         // The span ends where the text after the closing quote
                                         // begins. For `[EnumDescription("Key")]` that is the index
                                         // of `)]`.
                                         end = currentLineTextString.IndexOf(startStringSplit[o + 2]);
+                                        span.iEndLine = currentLine;
+                                        span.iStartLine = currentLine;
+                                        span.iEndIndex = end;
+                                        span.iStartIndex = start;
+                                        spans.Add(span);
+                                        item.Span = span;
+                                        found.Add(item);
                                     }
                                 }
-                                span.iEndLine = currentLine;
-                                span.iStartLine = currentLine;
-                                span.iEndIndex = end;
-                                span.iStartIndex = start;
-                                spans.Add(span);
-                                item.Span = span;
-                                found.Add(item);
                             }
                         }
 
@@ -289,11 +289,11 @@ namespace LocEditExten
                             if (currentLineTextString.Contains("utils:Loc"))
                             {
                                 // Splitting on braces isolates each markup extension. The last
-                                // non-empty space-separated word inside a part that contains "Loc"
-                                // is taken as the key.
+                                // non-empty space-separated word inside a part that contains
+                                // "utils:Loc" is taken as the key.
                                 foreach (var subString in currentLineTextString.Split('{', '}'))
                                 {
-                                    if (subString.Contains("Loc"))
+                                    if (subString.Contains("utils:Loc"))
                                     {
                                         var words = subString.Split(' ');
                                         // The words are reversed and only the first non-empty one
@@ -305,6 +305,8 @@ namespace LocEditExten
                                             if (word != string.Empty && positionFound == false)
                                             {
                                                 positionFound = true;
+                                                // Each brace section's key gets its own item.
+                                                item = new();
                                                 item.Translation.LocKey = word;
                                                 // The span covers the key's first occurrence on the
                                                 // line. For a key of length 5 starting at index 20,
