@@ -45,7 +45,7 @@ namespace LocalisationEditor.Tests
             handler.FindKeyTranslationsAsync(search).Wait();
 
             Assert.Equal(SearchResultType.Keys, handler.SearchResult);
-            Assert.True(handler.LastStarSeach);
+            Assert.True(handler.LastStarSearch);
             Assert.Equal(expected, handler.KeySearchResults);
         }
 
@@ -56,7 +56,7 @@ namespace LocalisationEditor.Tests
             handler.FindKeyTranslationsAsync("ab").Wait();
 
             Assert.Equal(SearchResultType.Keys, handler.SearchResult);
-            Assert.False(handler.LastStarSeach);
+            Assert.False(handler.LastStarSearch);
             Assert.Equal(new[] { "ab_english", "ab_one", "x_ab", "xaby" }, handler.KeySearchResults.OrderBy(k => k));
         }
 

@@ -56,17 +56,17 @@ namespace LocalisationEditor
                     // Cleared and refilled rather than replaced, so bindings to this group's list
                     // keep the same collection.
                     x.GroupList.Clear();
-                    foreach (var tempList in m_settings.ResourceFiles)
+                    foreach (var fileInfo in m_settings.ResourceFiles)
                     {
-                        if (tempList.InSearchUse)
+                        if (fileInfo.InSearchUse)
                         {
-                            x.GroupList.Add(tempList);
+                            x.GroupList.Add(fileInfo);
                         }
                         // If several in-use files are flagged primary, the last one in
                         // ResourceFiles wins; if none is, PrimaryFile keeps its old value.
-                        if (tempList.PrimarySearchFile && tempList.InSearchUse)
+                        if (fileInfo.PrimarySearchFile && fileInfo.InSearchUse)
                         {
-                            x.PrimaryFile = tempList;
+                            x.PrimaryFile = fileInfo;
                         }
                     }
                     ActiveFileGroup = x;

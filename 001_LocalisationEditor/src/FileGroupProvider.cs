@@ -86,7 +86,7 @@ namespace LocalisationEditor
                 ActiveGroup = fileGroupViewModelCasted.ActiveFileGroup;
             }
 
-            StringBuilder finalxBuilder = new StringBuilder();
+            StringBuilder builder = new StringBuilder();
             List<string> comments = new List<string>();
 
             // The old file is read first only to carry its "#" comment lines over; they are
@@ -106,36 +106,36 @@ namespace LocalisationEditor
                 }
                 foreach (string str in comments)
                 {
-                    finalxBuilder.Append(str);
-                    finalxBuilder.Append("\r\n");
+                    builder.Append(str);
+                    builder.Append("\r\n");
                 }
                 foreach (FileGroup fileGroup in FileGroups)
                 {
-                    finalxBuilder.Append("FileGroup|");
+                    builder.Append("FileGroup|");
                     // The active group is found by name, so two groups with the same name would
                     // both be marked.
                     if (fileGroup.GroupName == ActiveGroup.GroupName)
                     {
-                        finalxBuilder.Append("!");
+                        builder.Append("!");
                     }
-                    finalxBuilder.Append(fileGroup.GroupName);
+                    builder.Append(fileGroup.GroupName);
                     if (fileGroup.SolutionBindingPath != null)
                     {
-                        finalxBuilder.Append("|");
-                        finalxBuilder.Append(fileGroup.SolutionBindingPath);
+                        builder.Append("|");
+                        builder.Append(fileGroup.SolutionBindingPath);
                     }
-                    finalxBuilder.Append("\r\n");
+                    builder.Append("\r\n");
                     foreach (LocalisationEditorFileInfo fileInfo in fileGroup.GroupList)
                     {
-                        finalxBuilder.Append("FilePath|");
+                        builder.Append("FilePath|");
                         // PrimaryFile is read without a null check, so a group with files but no
                         // primary throws here.
                         if (fileGroup.PrimaryFile.FilePath == fileInfo.FilePath)
                         {
-                            finalxBuilder.Append("!");
+                            builder.Append("!");
                         }
-                        finalxBuilder.Append(fileInfo.FilePath);
-                        finalxBuilder.Append("\r\n");
+                        builder.Append(fileInfo.FilePath);
+                        builder.Append("\r\n");
                     }
                 }
             }
@@ -149,7 +149,7 @@ namespace LocalisationEditor
                     StreamWriter writer = new StreamWriter(stream);
                     // WriteLine adds one more line break after the final one; blank lines are
                     // skipped when reading.
-                    writer.WriteLine(finalxBuilder.ToString());
+                    writer.WriteLine(builder.ToString());
                     writer.Flush();
                 }
                 Logger.Log("FileGroupProvider: Changes to LocalisationEditorFileGroups.txt successful");
@@ -193,20 +193,20 @@ namespace LocalisationEditor
             }
             foreach (var item in FileGroups)
             {
-                bool checker = false;
+                bool isListed = false;
 
                 foreach (var str in values)
                 {
                     if (str == item.GroupName)
                     {
-                        checker = true;
+                        isListed = true;
                     }
                 }
-                if (!checker)
+                if (!isListed)
                 {
                     builder.Append(BuildSingleGroupString(item.GroupName));
                 }
-                checker = false;
+                isListed = false;
             }
 
             return builder.ToString();

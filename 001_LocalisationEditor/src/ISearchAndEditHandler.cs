@@ -10,7 +10,7 @@ namespace LocalisationEditor
     public interface ISearchAndEditHandler
     {
         List<string> KeySearchResults { get; }
-        bool LastStarSeach { get; }
+        bool LastStarSearch { get; }
         List<TranslationObject> Translations { get; }
         SearchResultType SearchResult { get; }
         string LastKey { get; }

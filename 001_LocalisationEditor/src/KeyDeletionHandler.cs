@@ -27,15 +27,15 @@ namespace LocalisationEditor
             m_translations.Clear();
 
             bool primaryFileIncluded = false;
-            foreach (KeyDeletionViewModel.DataItem kvp in translations)
+            foreach (KeyDeletionViewModel.DataItem item in translations)
             {
-                if (kvp.Delete)
+                if (item.Delete)
                 {
-                    if (kvp.TranslationData.PrimarySearchfile)
+                    if (item.TranslationData.PrimarySearchfile)
                     {
                         primaryFileIncluded = true;
                     }
-                    m_translations.Add(kvp.TranslationData);
+                    m_translations.Add(item.TranslationData);
                 }
             }
             Logger.Log("KeyDeletionHandler: Key deletion started");
@@ -44,22 +44,22 @@ namespace LocalisationEditor
             // with the primary checked and 2 checked throws; 3 of 3 checked deletes.
             if (!primaryFileIncluded || (primaryFileIncluded && translations.Count == m_translations.Count))
             {
-                foreach (TranslationObject kvp in m_translations)
+                foreach (TranslationObject translation in m_translations)
                 {
                     try
                     {
                         // If this throws IOException, the file is logged and skipped and the loop
                         // goes on. UnauthorizedAccessException ends the loop as a non-exit error.
                         // Files already processed stay changed.
-                        using (FileStream fs = File.Open(kvp.FilePath, FileMode.Open, FileAccess.ReadWrite))
+                        using (FileStream fs = File.Open(translation.FilePath, FileMode.Open, FileAccess.ReadWrite))
                         {
-                            DeleteKey(fs, kvp.LocKey);
-                            Logger.LogKeyChange("File \"" + kvp.FilePath +
+                            DeleteKey(fs, translation.LocKey);
+                            Logger.LogKeyChange("File \"" + translation.FilePath +
 "\"" +
 "\r\n" +
 "Delete:" +
 "\r\n" +
-"Key " + "\"" + kvp.LocKey + "\"" +
+"Key " + "\"" + translation.LocKey + "\"" +
 "\r\n"
 );
                         }
@@ -67,11 +67,11 @@ namespace LocalisationEditor
                     catch (UnauthorizedAccessException e)
                     {
                         Logger.LogError("SearchEditHandler: Failed to open file", e);
-                        throw new LocalisationEditorException("Unauthorized to open file \"" + kvp.FilePath + "\"", false);
+                        throw new LocalisationEditorException("Unauthorized to open file \"" + translation.FilePath + "\"", false);
                     }
                     catch (IOException e)
                     {
-                        Logger.LogError("KeyDeletionHandler: " + kvp.FilePath + " could not be opened", e);
+                        Logger.LogError("KeyDeletionHandler: " + translation.FilePath + " could not be opened", e);
                     }
                 }
             }

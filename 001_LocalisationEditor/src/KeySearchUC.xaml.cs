@@ -111,12 +111,12 @@ namespace LocalisationEditor
         /// </summary>
         protected void SetCaretToEnd()
         {
-            var obj = DataContext as KeySearchViewModel;
+            var vm = DataContext as KeySearchViewModel;
 
-            if (obj != null)
+            if (vm != null)
             {
                 // LocKeyValue is bound to the box's Text, so its length is the end of the entry.
-                SearchTextBox.CaretIndex = obj.LocKeyValue.Length;
+                SearchTextBox.CaretIndex = vm.LocKeyValue.Length;
             }
         }
 

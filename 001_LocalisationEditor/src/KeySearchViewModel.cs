@@ -586,9 +586,9 @@ namespace LocalisationEditor
                     ShowLocKeyResultPopUp = true;
                     IsDeleteButtonEnabled = false;
                     
-                    // When LastStarSeach is set, the key list only offers choices and no key can
+                    // When LastStarSearch is set, the key list only offers choices and no key can
                     // be added. Otherwise the searched key itself can be created.
-                    if (m_searchHandler.LastStarSeach)
+                    if (m_searchHandler.LastStarSearch)
                     {
                         EditButtonStatus = EditButtonStatusEnum.Disabled;
                         m_messageBoxVM.ShowHelpMessage("To edit a key select it or perform a precise search to add a new key");

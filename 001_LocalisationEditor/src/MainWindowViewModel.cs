@@ -6,7 +6,7 @@ namespace LocalisationEditor
 {
     public class MainWindowViewModel  : NotificationObject , ICloseable , IMainViewModel
     {
-        private const string directory = @"\LocalisationEditorExtensionData";
+        private const string DataFolderName = @"\LocalisationEditorExtensionData";
         private IExitService m_exitService;
 
         public ObservableCollection<ITabViewModel> TabViewModels { get; set; }
@@ -110,12 +110,12 @@ namespace LocalisationEditor
             TabViewModels[1].TabEnabled = tabEnabled;
             TabViewModels[2].TabEnabled = tabEnabled;
 
-            var tmpVm = SubViewModels[(int)SubViewModelIndex.MessageBoxIndex] as MessageBoxViewModel;
+            var messageBoxViewModel = SubViewModels[(int)SubViewModelIndex.MessageBoxIndex] as MessageBoxViewModel;
 
-            if (tmpVm != null)
+            if (messageBoxViewModel != null)
             {
                 if (tabEnabled)
-                    tmpVm.ShowHelpMessage("Tabs are now enabled! You can now search keys and translations!");
+                    messageBoxViewModel.ShowHelpMessage("Tabs are now enabled! You can now search keys and translations!");
             }
         }
 
@@ -240,7 +240,7 @@ namespace LocalisationEditor
         /// </summary>
         protected virtual void InitDataDirectory()
         {
-            SettingsHelper.DataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + directory;
+            SettingsHelper.DataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + DataFolderName;
             if (!System.IO.Directory.Exists(SettingsHelper.DataFolder))
             {
                 System.IO.Directory.CreateDirectory(SettingsHelper.DataFolder);

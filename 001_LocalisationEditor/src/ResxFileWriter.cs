@@ -16,13 +16,13 @@ namespace LocalisationEditor
         /// Holds the whole file in memory; every edit changes this tree and then rewrites the same
         /// stream from the start.
         /// </summary>
-        private XDocument Document;
+        private XDocument m_document;
         private FileStream m_file;
 
         public ResxFileWriter(FileStream file)
         {
             m_file = file;
-            Document = XDocument.Load(file);
+            m_document = XDocument.Load(file);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace LocalisationEditor
         public void EditElement(string key, string value, string comment = null, string newKey = null)
         {
             bool elementFound = false;
-            foreach (XElement xml in Document.Descendants("data"))
+            foreach (XElement xml in m_document.Descendants("data"))
             {
                 if (xml.Attribute("name").Value.ToString() == key)
                 {
@@ -72,7 +72,7 @@ namespace LocalisationEditor
                     // content behind in the file.
                     m_file.SetLength(0);
                     m_file.Flush();
-                    Document.Save(m_file);
+                    m_document.Save(m_file);
                 }
                 catch (IOException e)
                 {
@@ -107,17 +107,17 @@ namespace LocalisationEditor
             xml.SetAttributeValue(XNamespace.Xml + "space", "preserve");
             // Appends after the last data element, or at the end of the root element when the
             // file has none yet, as a new language file.
-            XElement lastData = Document.Descendants("data").LastOrDefault();
+            XElement lastData = m_document.Descendants("data").LastOrDefault();
             if (lastData != null)
                 lastData.AddAfterSelf(xml);
             else
-                Document.Root.Add(xml);
+                m_document.Root.Add(xml);
 
             try
             {
                 m_file.SetLength(0);
                 m_file.Flush();
-                Document.Save(m_file);
+                m_document.Save(m_file);
             }
             catch (IOException e)
             {
@@ -131,7 +131,7 @@ namespace LocalisationEditor
         /// </summary>
         public void DeleteElement(string key)
         {
-            foreach (XElement xml in Document.Descendants("data"))
+            foreach (XElement xml in m_document.Descendants("data"))
             {
                 if (xml.Attribute("name").Value.ToString() == key)
                 {
@@ -145,7 +145,7 @@ namespace LocalisationEditor
             {
                 m_file.SetLength(0);
                 m_file.Flush();
-                Document.Save(m_file);
+                m_document.Save(m_file);
                 Logger.Log("ResxFileWriter: Element key: " + key + " deleted");
             }
             catch (IOException e)
@@ -164,7 +164,7 @@ namespace LocalisationEditor
             Dictionary<string, bool> distinctKeys = keys.ToDictionary(x => x, x => false);
             // Taking a snapshot first lets elements be removed from the tree without breaking the
             // loop.
-            List<XElement> descendants = Document.Descendants("data").ToList<XElement>();
+            List<XElement> descendants = m_document.Descendants("data").ToList<XElement>();
             for (int i = 0; i < descendants.Count(); i++)
             {
                 XElement xml = descendants[i];
@@ -187,7 +187,7 @@ namespace LocalisationEditor
             {
                 m_file.SetLength(0);
                 m_file.Flush();
-                Document.Save(m_file);
+                m_document.Save(m_file);
             }
             catch (IOException e)
             {

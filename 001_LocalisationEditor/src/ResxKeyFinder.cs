@@ -15,7 +15,7 @@ namespace LocalisationEditor
         /// Wildcard in search text. "ab*" matches keys starting with ab, "*ab" matches keys ending
         /// with ab, and "*ab*" matches keys containing ab.
         /// </summary>
-        public const char searchChar = '*';
+        public const char SearchChar = '*';
         private XmlReader m_reader;
         private LocalisationEditorSettings m_settings;
         public string Translation { get; private set; }
@@ -28,17 +28,17 @@ namespace LocalisationEditor
         /// <summary>
         /// Constructor
         /// </summary>
-        public ResxKeyFinder(FileStream fileS, LocalisationEditorSettings settings, LocalisationEditorFileInfo file = null)
+        public ResxKeyFinder(FileStream fileStream, LocalisationEditorSettings settings, LocalisationEditorFileInfo file = null)
         {
             m_settings = settings;
             TranslationsList = new List<TranslationObject>();
-            XmlReaderSettings m_readerSettings = new XmlReaderSettings();
-            m_readerSettings.DtdProcessing = DtdProcessing.Parse;
-            m_readerSettings.XmlResolver = null;
+            XmlReaderSettings readerSettings = new XmlReaderSettings();
+            readerSettings.DtdProcessing = DtdProcessing.Parse;
+            readerSettings.XmlResolver = null;
             FileInfo = file;
             try
             {
-                m_reader = XmlReader.Create(fileS, m_readerSettings);
+                m_reader = XmlReader.Create(fileStream, readerSettings);
             }
             catch (ArgumentNullException e)
             {
@@ -51,10 +51,10 @@ namespace LocalisationEditor
         /// </summary>
         public void FindMatchingKeyValues(string keyValue)
         {
-            // The text must contain searchChar, otherwise str[1] throws and the error surfaces as
-            // a LocalisationEditorException. For "ab*" the split gives ["ab", ""], and for "*ab*"
-            // it gives ["", "ab", ""].
-            string[] str = keyValue.Split(searchChar);
+            // The text must contain SearchChar, otherwise searchParts[1] throws and the error
+            // surfaces as a LocalisationEditorException. For "ab*" the split gives ["ab", ""], and
+            // for "*ab*" it gives ["", "ab", ""].
+            string[] searchParts = keyValue.Split(SearchChar);
             List<string> matchingLocKeyList = new List<string>();
             int size = 0;
 
@@ -69,9 +69,9 @@ namespace LocalisationEditor
                     string att = m_reader.GetAttribute("name");
                     if (att != null)
                     {
-                        if (str[1] == string.Empty)
+                        if (searchParts[1] == string.Empty)
                         {
-                            if (att.StartsWith(str[0]))
+                            if (att.StartsWith(searchParts[0]))
                             {
                                 matchingLocKeyList.Add(att);
                                 size++;
@@ -79,9 +79,9 @@ namespace LocalisationEditor
                         }
                         else
                         {
-                            if (str.Length == 3)
+                            if (searchParts.Length == 3)
                             {
-                                if (att.Contains(str[1]))
+                                if (att.Contains(searchParts[1]))
                                 {
                                     matchingLocKeyList.Add(att);
                                     size++;
@@ -89,7 +89,7 @@ namespace LocalisationEditor
                             }
                             else
                             {
-                                if (att.StartsWith(str[0]) && att.EndsWith(str[1]))
+                                if (att.StartsWith(searchParts[0]) && att.EndsWith(searchParts[1]))
                                 {
                                     matchingLocKeyList.Add(att);
                                     size++;

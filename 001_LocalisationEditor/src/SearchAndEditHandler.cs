@@ -31,7 +31,7 @@ namespace LocalisationEditor
         /// True only after a wildcard search finished; every new search resets it to false before
         /// validating the key.
         /// </summary>
-        public bool                    LastStarSeach        { get; set; }         = false;
+        public bool                    LastStarSearch       { get; set; }         = false;
         public List<string>              KeySearchResults   { get; set; }         = new List<string>();
         public SearchResultType          SearchResult       { get; private set; } = SearchResultType.NonFound;
         public List<TranslationObject>   Translations       { get; set; }         = new List<TranslationObject>();    
@@ -55,7 +55,7 @@ namespace LocalisationEditor
             Translations.Clear();
             KeySearchResults.Clear();
             m_keyValue  = keyValue;
-            LastStarSeach = false;
+            LastStarSearch = false;
 
             if (keyValue == null || keyValue == string.Empty)
             {
@@ -75,7 +75,7 @@ namespace LocalisationEditor
                     {
                         SearchMatchingKeys(priFile);
                         SetKeySearchResultType();
-                        LastStarSeach = true;
+                        LastStarSearch = true;
                     }
                 }
                 catch (UnauthorizedAccessException uoae)
@@ -141,7 +141,7 @@ namespace LocalisationEditor
             Translations.Clear();
             KeySearchResults.Clear();
             m_keyValue = keyValue;
-            LastStarSeach = false;
+            LastStarSearch = false;
 
             if (keyValue == null || keyValue == string.Empty)
             {
@@ -158,7 +158,7 @@ namespace LocalisationEditor
                     {
                         SearchMatchingKeys(priFile);
                         SetKeySearchResultType();
-                        LastStarSeach = true;
+                        LastStarSearch = true;
                         // Returns while still inside the using block so the stream is disposed and
                         // the exact search below is skipped.
                         return;
@@ -559,10 +559,10 @@ namespace LocalisationEditor
                 finder.FindExactValue(key);
 
                 string fileName = LocalisationEditorFileInfoHelper.GetFileNameFromPath(path);
-                string fileLanguge = LocalisationEditorFileInfoHelper.GetFileLanguageFromName(fileName);
+                string fileLanguage = LocalisationEditorFileInfoHelper.GetFileLanguageFromName(fileName);
                 // The primary flag is always set to true here, even when the given path is not the
                 // primary file.
-                return new TranslationObject(fileLanguge, finder.Translation, fileName, finder.Comment, path, finder.KeyFound, /*primary*/ true, key);
+                return new TranslationObject(fileLanguage, finder.Translation, fileName, finder.Comment, path, finder.KeyFound, /*primary*/ true, key);
             }
         }
 

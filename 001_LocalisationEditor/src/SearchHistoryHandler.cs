@@ -74,8 +74,8 @@ namespace LocalisationEditor
                 // replaced when "btn_ok" is searched next.
                 if (SearchHistory.ElementAt(0).Contains('*'))
                 {
-                    string nohasterix = Regex.Replace(SearchHistory.ElementAt(0), @"\*", "");
-                    if (key.Contains(nohasterix))
+                    string withoutAsterisks = Regex.Replace(SearchHistory.ElementAt(0), @"\*", "");
+                    if (key.Contains(withoutAsterisks))
                     {
                         SearchHistory.RemoveAt(0);
                     }

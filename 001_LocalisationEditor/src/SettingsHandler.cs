@@ -123,15 +123,15 @@ namespace LocalisationEditor
         /// </summary>
         public bool HasIllegalCharacters(string name)
         {
-            bool hasIlligalCharacters = false;
+            bool hasIllegalCharacters = false;
             foreach (char character in new char[] { '<', '>', '|', '!' })
             {
                 if (name.Contains(character)) 
                 {
-                    hasIlligalCharacters = true;
+                    hasIllegalCharacters = true;
                 }
             }
-            return hasIlligalCharacters;
+            return hasIllegalCharacters;
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace LocalisationEditor
             }
             return null;
         }
-        public static void ClearAllReosurceFiles(LocalisationEditorSettings settings)
+        public static void ClearAllResourceFiles(LocalisationEditorSettings settings)
         {
             settings.ResourceFiles.Clear();
         }
@@ -43,9 +43,9 @@ namespace LocalisationEditor
         /// Existing entries are cleared before checking, so paths that were listed before count as
         /// new again.
         /// </summary>
-        public static void Replacefiles(string[] paths, LocalisationEditorSettings settings, bool setInUse = false)
+        public static void ReplaceFiles(string[] paths, LocalisationEditorSettings settings, bool setInUse = false)
         {
-            ClearAllReosurceFiles(settings);
+            ClearAllResourceFiles(settings);
             AddFiles(paths, settings, setInUse);
         }
         /// <summary>
@@ -64,8 +64,8 @@ namespace LocalisationEditor
             }
             // These flags only pick which message to throw; new files are added before either
             // exception, so an exception here still means the list changed.
-            bool allFilesAlreadyListed = false;
-            bool someFilesInList = false;
+            bool duplicatesFound = false;
+            bool newFilesAdded = false;
 
             foreach (var path in paths)
             {
@@ -77,7 +77,7 @@ namespace LocalisationEditor
 
                 if (!CheckIfFileIsInResourceFiles(path, settings))
                 {
-                    someFilesInList = true;
+                    newFilesAdded = true;
 
                     string fileName = LocalisationEditorFileInfoHelper.GetFileNameFromPath(path);
                     string fileLanguage = LocalisationEditorFileInfoHelper.GetFileLanguageFromName(fileName);
@@ -86,17 +86,17 @@ namespace LocalisationEditor
                 }
                 else
                 {
-                    allFilesAlreadyListed = true;
+                    duplicatesFound = true;
                 }
             }
             // A mix of new and duplicate paths throws after adding the new ones; all duplicates
             // throws with nothing added; all new returns normally.
-            if(someFilesInList && allFilesAlreadyListed)
+            if(newFilesAdded && duplicatesFound)
             {
                 throw new LocalisationEditorException("One or more files you added already exists! Duplicates were skipped, new files were added.");
             }else
             {
-                if(allFilesAlreadyListed)
+                if(duplicatesFound)
                 {
                     throw new LocalisationEditorException("The files you added already exists! No files were added."); 
                 }

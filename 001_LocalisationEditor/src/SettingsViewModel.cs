@@ -207,7 +207,7 @@ namespace LocalisationEditor
         /// </summary>
         public virtual void CollectionChanged()
         {
-            var appendText = false;
+            var fallBackToDefaultGroup = false;
             // This is read before any flags are corrected, and it is used only in the final
             // branch, where no primary flag changes.
             var primaryFile = SettingsHelper.GetPrimary(m_settings);
@@ -250,7 +250,7 @@ namespace LocalisationEditor
                     newPrimary.InSearchUse = true;
                     newPrimary.PrimarySearchFile = true;
                     m_messageBoxVM.ShowHelpMessage("Primary file set to " + SettingsHelper.GetPrimary(m_settings).FileName + "!");
-                    appendText = true;
+                    fallBackToDefaultGroup = true;
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace LocalisationEditor
                     // default group.
                     if (inUseCount != groupCount)
                     {
-                        appendText = true;
+                        fallBackToDefaultGroup = true;
                     }
                     else
                     {
@@ -287,7 +287,7 @@ namespace LocalisationEditor
                     if (FileGroupVM.ActiveFileGroup.PrimaryFile == null)
                     {
                         m_messageBoxVM.ShowHelpMessage("Primary file set to " + primaryFile.FileName + "!");
-                        appendText = true;
+                        fallBackToDefaultGroup = true;
                     }
                     else
                     {
@@ -299,7 +299,7 @@ namespace LocalisationEditor
             }
 
             // SetDefaultGroup runs once, after all flag corrections are done.
-            if (appendText)
+            if (fallBackToDefaultGroup)
             {
                 FileGroupVM.SetDefaultGroup();
             }
@@ -608,9 +608,9 @@ namespace LocalisationEditor
                 }
                 else
                 {
-                    var folder = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "The file is set as primary in a group, if you remove it, the group(s) will also be removed.", IsDeclinable = true });
+                    var selectionDialog = m_dialogService.ShowDialog(new LocalisationEditor.LocalisationEditorDialog.DialogData { DialogText = "The file is set as primary in a group, if you remove it, the group(s) will also be removed.", IsDeclinable = true });
 
-                    if (folder.Accepted)
+                    if (selectionDialog.Accepted)
                     {
                         // Groups whose primary is this file go first. Then the file is taken out
                         // of the groups that remain.

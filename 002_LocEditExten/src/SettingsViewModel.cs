@@ -211,7 +211,7 @@ namespace LocEditExten
                 {
                     if (m_settings.AutomaticallyReplaceWithSolutionFiles)
                     {
-                        SettingsHelper.Replacefiles(items, m_settings, true);
+                        SettingsHelper.ReplaceFiles(items, m_settings, true);
                     }
                     else
                     {

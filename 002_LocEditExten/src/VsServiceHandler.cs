@@ -494,7 +494,7 @@ namespace LocEditExten
                         {
                             // Files are replaced automatically and marked in use, and any priority
                             // message is cleared, because no choice is asked of the user.
-                            SettingsHelper.Replacefiles(paths, Settings, true);
+                            SettingsHelper.ReplaceFiles(paths, Settings, true);
                             MessageBox.IsPriorityMessageShowing = false;
                         }
                         else
@@ -513,7 +513,7 @@ namespace LocEditExten
                                 }
                                 // Chosen files use the setInUse argument, so an automatic check
                                 // marks them in use and a manual prompt does not.
-                                SettingsHelper.Replacefiles(result.SelectedStrings, Settings, setInUse);
+                                SettingsHelper.ReplaceFiles(result.SelectedStrings, Settings, setInUse);
                                 Logger.Log("New localisation resource files were added from solution!");
                             });
                         }
@@ -600,7 +600,7 @@ namespace LocEditExten
                     {
                         // Configured files and file groups are cleared before the rescan, so files
                         // from the previous solution do not remain.
-                        SettingsHelper.ClearAllReosurceFiles(Settings);
+                        SettingsHelper.ClearAllResourceFiles(Settings);
                         FileGroupVM.ClearFileGroups();
                         GetAllSolutionFiles(true);
                         MainViewModel.SelectedTabIndex = 4;

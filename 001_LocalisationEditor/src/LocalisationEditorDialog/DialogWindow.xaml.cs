@@ -19,12 +19,12 @@ namespace LocalisationEditor.LocalisationEditorDialog
 
             InitializeComponent();
 
-            var view = new DialogMainViewModel(dialogType);
-            this.DataContext = view;
+            var viewModel = new DialogMainViewModel(dialogType);
+            this.DataContext = viewModel;
             this.Title = "Localisation Editor Dialog";
 
-            view.CloseDialogEvent += CloseDialog;
-            view.SelectHighlightedEvent += SetSelectedStrings;
+            viewModel.CloseDialogEvent += CloseDialog;
+            viewModel.SelectHighlightedEvent += SetSelectedStrings;
             // Closing runs for both buttons and the title-bar close, so onClosed always receives a
             // result, the default one if no button was pressed.
             Closing += DialogWindowClosing;
