@@ -206,7 +206,6 @@ namespace LocalisationEditor
                 {
                     builder.Append(BuildSingleGroupString(item.GroupName));
                 }
-                isListed = false;
             }
 
             return builder.ToString();
@@ -352,9 +351,8 @@ namespace LocalisationEditor
         /// Missing files are skipped and reported in ErrorList so the caller can show them; the
         /// line is still consumed.
         /// </summary>
-        private void ReadFilePaths(string filePath, FileGroup fileGroup, bool startsWithExclamation)
+        private void ReadFilePaths(string path, FileGroup fileGroup, bool startsWithExclamation)
         {
-            var path = filePath;
             if (startsWithExclamation)
             {
                 if (!File.Exists(path.Substring(1)))

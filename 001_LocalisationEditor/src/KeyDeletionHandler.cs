@@ -54,14 +54,7 @@ namespace LocalisationEditor
                         using (FileStream fs = File.Open(translation.FilePath, FileMode.Open, FileAccess.ReadWrite))
                         {
                             DeleteKey(fs, translation.LocKey);
-                            Logger.LogKeyChange("File \"" + translation.FilePath +
-"\"" +
-"\r\n" +
-"Delete:" +
-"\r\n" +
-"Key " + "\"" + translation.LocKey + "\"" +
-"\r\n"
-);
+                            Logger.LogKeyChange("File \"" + translation.FilePath + "\"\r\nDelete:\r\nKey \"" + translation.LocKey + "\"\r\n");
                         }
                     }
                     catch (UnauthorizedAccessException e)

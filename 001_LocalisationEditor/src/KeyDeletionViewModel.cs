@@ -125,18 +125,10 @@ namespace LocalisationEditor
         public KeyDeletionViewModel(LocalisationEditorSettings settings, ObservableCollection<object> dataHolder, int tabIndex, object parentVM = null)
         {
             m_settings = settings;
-            DataHolderSubViewModel dataHolder1 = dataHolder.ElementAt(0) as DataHolderSubViewModel;
-            if (dataHolder1 != null)
-                m_dataHolderVM = dataHolder1;
-            MessageBoxViewModel messageBox = dataHolder.ElementAt(1) as MessageBoxViewModel;
-            if (messageBox != null)
-                m_messageBoxVM = messageBox;
-            FileGroupViewModel fileGroup = dataHolder.ElementAt(2) as FileGroupViewModel;
-            if (fileGroup != null)
-                m_fileGroupVM = fileGroup;
-            MainWindowViewModel parentVM1 = parentVM as MainWindowViewModel;
-            if (parentVM1 != null)
-                m_parentViewModel = parentVM1;
+            m_dataHolderVM = dataHolder.ElementAt(0) as DataHolderSubViewModel;
+            m_messageBoxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
+            m_fileGroupVM = dataHolder.ElementAt(2) as FileGroupViewModel;
+            m_parentViewModel = parentVM as MainWindowViewModel;
 
             m_deletionHandler = new KeyDeletionHandler(m_settings);
             DeleteCommand = DelegateCommand.Create(DeleteTranslations);
@@ -206,9 +198,7 @@ namespace LocalisationEditor
         {
             try
             {
-                {
-                    ConfirmDeletion(ConfirmDeleteKeyText);
-                }
+                ConfirmDeletion(ConfirmDeleteKeyText);
             }
             catch (LocalisationEditorException e)
             {

@@ -114,17 +114,8 @@ namespace LocalisationEditor
         {
             m_settings = settings;
 
-            DataHolderSubViewModel dataHolderVM = dataHolder.ElementAt(0) as DataHolderSubViewModel;
-            if (dataHolderVM != null)
-            {
-                m_dataHolderVM = dataHolderVM;
-            }
-
-            MessageBoxViewModel messageboxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
-            if (messageboxVM != null)
-            {
-                m_messageBoxVM = messageboxVM;
-            }
+            m_dataHolderVM = dataHolder.ElementAt(0) as DataHolderSubViewModel;
+            m_messageBoxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
 
             FileGroupViewModel fileGroupVM = dataHolder.ElementAt(2) as FileGroupViewModel;
             if (fileGroupVM != null)

@@ -46,7 +46,7 @@ namespace LocalisationEditor
         {
             // Splits on both separators, so a path with either slash style gives the bare file
             // name.
-            return (path.Split('/', '\\')).Last().ToString();
+            return path.Split('/', '\\').Last();
         }
         /// <summary>
         /// Returns null, not an empty array, when nothing matches, so callers must check for null.
@@ -58,7 +58,7 @@ namespace LocalisationEditor
             {
                 if (resourcePath != null && resourcePath != string.Empty)
                 {
-                    string[] foundFiles = (Directory.EnumerateFiles(resourcePath, searchPattern, SearchOption.AllDirectories)).ToArray();
+                    string[] foundFiles = Directory.EnumerateFiles(resourcePath, searchPattern, SearchOption.AllDirectories).ToArray();
 
                     if (foundFiles.Count() < 1)
                     {

@@ -186,14 +186,7 @@ namespace LocalisationEditor
 
                 if (!result.Accepted)
                 {
-                    if (result.Declined)
-                    {
-                        m_exitService?.EditorExit();
-                    }
-                    else
-                    {
-                        m_exitService?.EditorExit();
-                    }
+                    m_exitService?.EditorExit();
                 }
 
 

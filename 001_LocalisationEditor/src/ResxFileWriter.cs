@@ -35,7 +35,7 @@ namespace LocalisationEditor
             bool elementFound = false;
             foreach (XElement xml in m_document.Descendants("data"))
             {
-                if (xml.Attribute("name").Value.ToString() == key)
+                if (xml.Attribute("name").Value == key)
                 {
                     elementFound = true;
                     // Clears all children and attributes, which is why name and xml:space are set
@@ -102,8 +102,7 @@ namespace LocalisationEditor
                 Logger.Log("ResxFileWriter: Localisation key: " + key + ", was added with value: " + value + ". Not flushed yet!");
             }
 
-            XName nameAttr = "name";
-            xml.SetAttributeValue(nameAttr, key);
+            xml.SetAttributeValue("name", key);
             xml.SetAttributeValue(XNamespace.Xml + "space", "preserve");
             // Appends after the last data element, or at the end of the root element when the
             // file has none yet, as a new language file.
@@ -133,7 +132,7 @@ namespace LocalisationEditor
         {
             foreach (XElement xml in m_document.Descendants("data"))
             {
-                if (xml.Attribute("name").Value.ToString() == key)
+                if (xml.Attribute("name").Value == key)
                 {
                     xml.Remove();
                     Logger.LogKeyChange($"File \"{ m_file.Name }\"\r\nDelete:\r\nKey \"{ key }\"\r\n");
@@ -164,11 +163,11 @@ namespace LocalisationEditor
             Dictionary<string, bool> distinctKeys = keys.ToDictionary(x => x, x => false);
             // Taking a snapshot first lets elements be removed from the tree without breaking the
             // loop.
-            List<XElement> descendants = m_document.Descendants("data").ToList<XElement>();
+            List<XElement> descendants = m_document.Descendants("data").ToList();
             for (int i = 0; i < descendants.Count(); i++)
             {
                 XElement xml = descendants[i];
-                string xmlKey = xml.Attribute("name").Value.ToString();
+                string xmlKey = xml.Attribute("name").Value;
                 if (distinctKeys.ContainsKey(xmlKey))
                 {
                     if (!distinctKeys[xmlKey])

@@ -175,8 +175,7 @@ namespace LocalisationEditor
                     StreamReader sReader = new StreamReader(fs);
                     string readLine;
                     string[] split;
-                    SettingsEnum lineType = SettingsEnum.KeySearchHistoryLength;
-                    lineType = SettingsEnum.None;
+                    SettingsEnum lineType = SettingsEnum.None;
 
                     StringBuilder sb = new StringBuilder();
 

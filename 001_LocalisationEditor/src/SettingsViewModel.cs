@@ -146,12 +146,7 @@ namespace LocalisationEditor
         /// </summary>
         public SettingsViewModel(LocalisationEditorSettings settings, ObservableCollection<object> dataHolder, LocalisationEditor.LocalisationEditorDialog.IDialogService dialogService, int tabIndex, object parentVM = null)
         {
-            var messageVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
-
-            if (messageVM != null)
-            {
-                m_messageBoxVM = messageVM;
-            }
+            m_messageBoxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
 
             var fileGroupVM = dataHolder.ElementAt(2) as FileGroupViewModel;
 
@@ -163,12 +158,7 @@ namespace LocalisationEditor
                 FileGroupVM.ComboBoxItemChangedUpdateDict.Add(tabIndex, FileGroupComboBoxChanged);
             }
 
-            var parentVMAH = parentVM as MainWindowViewModel;
-
-            if (parentVMAH != null)
-            {
-                m_parentVM = parentVMAH;
-            }
+            m_parentVM = parentVM as MainWindowViewModel;
 
             m_dialogService = dialogService;
             m_settings = settings;

@@ -43,11 +43,11 @@ namespace LocalisationEditor
             }
 
             foreach (var fileInfo in m_settings.ResourceFiles)
-            { if (fileInfo.InSearchUse)
             {
-                try
+                if (fileInfo.InSearchUse)
+                {
+                    try
                     {
-
                         // Only UnauthorizedAccessException is converted. When it throws, matches
                         // from files searched earlier remain in Translations.
                         using (FileStream fileStream = File.Open(fileInfo.FilePath, FileMode.Open, FileAccess.Read))
@@ -56,7 +56,7 @@ namespace LocalisationEditor
                     catch (UnauthorizedAccessException e)
                     {
                         Logger.LogError("TranslationSearchHandler: Unauthorized to open file \"" + fileInfo.FilePath + "\" ", e);
-                    throw new LocalisationEditorException("Unauthorized to open file \"" + fileInfo.FileName + "\"", false);
+                        throw new LocalisationEditorException("Unauthorized to open file \"" + fileInfo.FileName + "\"", false);
                     }
                 }
             }

@@ -135,17 +135,8 @@ namespace LocalisationEditor
             // The dataHolder collection is positional: 0 is the DataHolderSubViewModel, 1 the
             // MessageBoxViewModel and 2 the FileGroupViewModel. ElementAt throws if it has fewer
             // than three items, and a wrong type at a position leaves that field null.
-            DataHolderSubViewModel dataHolderVM = dataHolder.ElementAt(0) as DataHolderSubViewModel;
-            if (dataHolderVM != null)
-            {
-                m_dataHolderVM = dataHolderVM;
-            }
-
-            MessageBoxViewModel messageboxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
-            if (messageboxVM != null)
-            {
-                m_messageBoxVM = messageboxVM;
-            }
+            m_dataHolderVM = dataHolder.ElementAt(0) as DataHolderSubViewModel;
+            m_messageBoxVM = dataHolder.ElementAt(1) as MessageBoxViewModel;
 
             FileGroupViewModel fileGroupVM = dataHolder.ElementAt(2) as FileGroupViewModel;
             if (fileGroupVM != null)
@@ -156,11 +147,7 @@ namespace LocalisationEditor
                 FileGroupVM.ComboBoxItemChangedUpdateDict.Add(tabIndex, FileGroupComboBoxChanged);
             }
 
-            MainWindowViewModel mainWindowVM = parentVM as MainWindowViewModel;
-            if (mainWindowVM != null)
-            {
-                m_parentViewModel = mainWindowVM;
-            }
+            m_parentViewModel = parentVM as MainWindowViewModel;
 
             // Each tab has its own history file name in the shared data folder, so the two search
             // histories never mix.

@@ -84,8 +84,7 @@ namespace LocalisationEditor.LocalisationEditorDialog
             }
             if(dialogType.IsDeclinable)
             {
-                if(dialogType.IsDeclinable)
-                    DeclineButtonVisibility = Visibility.Visible;
+                DeclineButtonVisibility = Visibility.Visible;
             }
         }
 
