@@ -85,7 +85,7 @@ namespace LocalisationEditor
             {
                 FileGroup newGroup = new FileGroup();
                 newGroup.GroupList = ActiveFileGroup.GroupList;
-                newGroup.GroupName = "Temporary Group";
+                newGroup.GroupName = FileGroupHandler.TempGroupName;
                 newGroup.PrimaryFile = ActiveFileGroup.PrimaryFile;
                 FileGroups.Insert(0, newGroup);
             }

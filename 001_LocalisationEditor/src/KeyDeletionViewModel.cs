@@ -217,9 +217,9 @@ namespace LocalisationEditor
         }
 
         /// <summary>
-        /// On success this flags the data holder as coming from another tab and selects tab 0. On a
-        /// LocalisationEditorException the tab stays. The popup is closed in both cases because
-        /// that line follows the catch.
+        /// On success this flags the data holder as coming from another tab and selects the key
+        /// search tab. On a LocalisationEditorException the tab stays. The popup is closed in both
+        /// cases because that line follows the catch.
         /// </summary>
         protected void AcceptDeletion()
         {
@@ -229,7 +229,7 @@ namespace LocalisationEditor
                 m_deletionHandler.DeleteKeys(Translations);
                 m_messageBoxVM.ShowHelpMessage("Deletion succesfull");
                 m_dataHolderVM.IsValueFromTab = true;
-                m_parentViewModel.SelectedTabIndex = 0;
+                m_parentViewModel.SelectedTabIndex = (int)TabIndex.KeySearchTabIndex;
             }
             catch (LocalisationEditorException e)
             {

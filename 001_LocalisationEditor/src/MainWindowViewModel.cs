@@ -106,9 +106,9 @@ namespace LocalisationEditor
         /// </summary>
         public virtual void SetTabsEnabled(bool tabEnabled)
         {
-            TabViewModels[0].TabEnabled = tabEnabled;
-            TabViewModels[1].TabEnabled = tabEnabled;
-            TabViewModels[2].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.KeySearchTabIndex].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.TranslationSearchTabIndex].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.KeyDeletionTabIndex].TabEnabled = tabEnabled;
 
             var messageBoxViewModel = SubViewModels[(int)SubViewModelIndex.MessageBoxIndex] as MessageBoxViewModel;
 

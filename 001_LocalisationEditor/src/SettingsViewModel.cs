@@ -17,7 +17,7 @@ namespace LocalisationEditor
         /// The active group's name is compared with this to choose the help text shown for the
         /// temporary group.
         /// </summary>
-        public const string TempGroupName = "Temporary Group";
+        public const string TempGroupName = FileGroupHandler.TempGroupName;
         private const string AddAllFilesMessage = "Please select the directory from which you wish to start the search for all .resx files. Then you can choose which files from all subdirectories you wish to add to the localisation editor.";
         private const string ChooseFilesMessage = "Please select the files you would like to add to the localisation editor and then click Accept";
         protected LocalisationEditor.LocalisationEditorDialog.IDialogService m_dialogService;

@@ -274,8 +274,7 @@ namespace LocalisationEditor
 
         /// <summary>
         /// Hands the selected key to the key search tab. IsValueFromTab makes that tab's Activated
-        /// load and search the key. Tab index 0 is the key search tab, and a result row must be
-        /// selected.
+        /// load and search the key. A result row must be selected.
         /// </summary>
         public void RedirectToSearchKeyTab()
         {
@@ -283,7 +282,7 @@ namespace LocalisationEditor
             m_dataHolderVM.IsValueFromTab = true;
             m_messageBoxVM.ShowHelpMessage($"Key \"{m_dataHolderVM.LocalisationKey}\" selected. Editing enabled.");
 
-            m_parentViewModel.SelectedTabIndex = 0;
+            m_parentViewModel.SelectedTabIndex = (int)TabIndex.KeySearchTabIndex;
             Logger.Log("TranslationSearchViewModel: Redirected to SearchAndEdit-tab");
         }
 
