@@ -483,7 +483,7 @@ namespace LocalisationEditor
             m_searchHistory.UpdateKeySearchHistory(LocKeyValue);
             // The task is not awaited. A call made while a search is running returns at once and
             // is dropped, not queued.
-            var result = PerformSearchAsync();
+            _ = PerformSearchAsync();
         }
 
         public void SaveWhenClosed()
