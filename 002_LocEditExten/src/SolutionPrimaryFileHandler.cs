@@ -23,11 +23,11 @@ namespace LocEditExten
         /// Initializes a new instance of the <see cref="SolutionPrimaryFileHandler"/> class.
         /// </summary>
         /// <param name="filePath">File path where cached primary file loops up.</param>
-        /// <param name="mcvm">Main control view model.</param>
-        public SolutionPrimaryFileHandler(string filePath, MainControlViewModel mcvm)
+        /// <param name="mainControlViewModel">Main control view model.</param>
+        public SolutionPrimaryFileHandler(string filePath, MainControlViewModel mainControlViewModel)
         {
             m_directoryPath = filePath ?? throw new ArgumentException("Given filepath is null.");
-            m_mainControlVM = mcvm;
+            m_mainControlVM = mainControlViewModel;
         }
 
         /// <summary>
