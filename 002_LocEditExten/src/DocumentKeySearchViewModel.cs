@@ -258,12 +258,12 @@ namespace LocEditExten
                     return;
                 }
                 Translations.Clear();
-                ObservableCollection<TranslationItem> TranslationItems = VsServiceHandler.Instance.FindAllKeysInDocument(out m_latestDocumentPath, isUpdateSearch);
+                ObservableCollection<TranslationItem> translationItems = VsServiceHandler.Instance.FindAllKeysInDocument(out m_latestDocumentPath, isUpdateSearch);
                 SearchAndEditHandler searchHandler = new SearchAndEditHandler(m_settings);
                 // Capacity comes from Translations, which was just cleared, so it starts at zero;
                 // the list still grows as needed.
                 List<TranslationObject> translations = new List<TranslationObject>(Translations.Count);
-                foreach (TranslationItem item in TranslationItems)
+                foreach (TranslationItem item in translationItems)
                 {
                     translations.Add(item.Translation);
                 }
@@ -271,12 +271,12 @@ namespace LocEditExten
                 // per input, in the same order.
                 translations = await searchHandler.FindTranslationsFromInUseFilesAsync(translations);
                 int i = 0;
-                foreach (TranslationItem item in TranslationItems)
+                foreach (TranslationItem item in translationItems)
                 {
                     item.Translation = translations[i++];
                 }
                 // Replacing the collection raises one change notification instead of one per item.
-                Translations = TranslationItems;
+                Translations = translationItems;
                 SetSearchResultMessage();
                 if (Translations.Count() > 0)
                 {

@@ -140,33 +140,33 @@ namespace LocEditExten
                 throw new LocalisationEditorException("Empty search from solution not possible!", false);
             }
 
-            Find2? Find = (Find2?)Dte.ActiveDocument?.DTE.Find;
-            if (Find != null && text != null && text != string.Empty)
+            Find2? find = (Find2?)Dte.ActiveDocument?.DTE.Find;
+            if (find != null && text != null && text != string.Empty)
             {
                 // The user's FilesOfType is saved here and restored after Execute, so this search
                 // does not change the Find dialog's filter. An empty value is restored as "*.*".
-                string filetype = Find.FilesOfType;
+                string filetype = find.FilesOfType;
                 if (filetype == "")
                 {
                     filetype = "*.*";
                 }
 
-                Find.Action = vsFindAction.vsFindActionFindAll;
-                Find.FindWhat = text;
-                Find.FilesOfType = Settings.SearchFileExtensionPattern;
-                Find.MatchCase = true;
-                Find.MatchInHiddenText = true;
+                find.Action = vsFindAction.vsFindActionFindAll;
+                find.FindWhat = text;
+                find.FilesOfType = Settings.SearchFileExtensionPattern;
+                find.MatchCase = true;
+                find.MatchInHiddenText = true;
                 // MatchWholeWord keeps a key from matching inside longer keys that contain it.
-                Find.MatchWholeWord = true;
-                Find.ResultsLocation = vsFindResultsLocation.vsFindResults1;
-                Find.Target = vsFindTarget.vsFindTargetSolution;
+                find.MatchWholeWord = true;
+                find.ResultsLocation = vsFindResultsLocation.vsFindResults1;
+                find.Target = vsFindTarget.vsFindTargetSolution;
 
-                Find.Execute();
+                find.Execute();
                 Logger.Log("FindAllTextMatches: Solution finder found, search from solution executed.");
 
                 // The filter is restored only when Execute returns. If Execute throws, the search
                 // pattern is left in the Find dialog.
-                Find.FilesOfType = filetype;
+                find.FilesOfType = filetype;
             }
         }
 
@@ -210,9 +210,9 @@ namespace LocEditExten
                 var found = new ObservableCollection<TranslationItem?>();
 
                 var spans = new List<TextSpan>();
-                using (FileStream sw = File.Open(m_documentPath, FileMode.Open, FileAccess.Read))
+                using (FileStream fileStream = File.Open(m_documentPath, FileMode.Open, FileAccess.Read))
                 {
-                    StreamReader reader = new(sw);
+                    StreamReader reader = new(fileStream);
                     while (reader.EndOfStream == false)
                     {
                         currentLineTextString = reader.ReadLine();
@@ -228,18 +228,18 @@ namespace LocEditExten
                                 // "Key".Loc();` the parts are [`x = `, `Key`, `.Loc();`], and the
                                 // key is "Key".
                                 var startStringSplit = currentLineTextString.Split('"');
-                                for (int o = 0; o < startStringSplit.Length; o++)
+                                for (int i = 0; i < startStringSplit.Length; i++)
                                 {
-                                    if (o > 0 && startStringSplit[o].StartsWith(".Loc()"))
+                                    if (i > 0 && startStringSplit[i].StartsWith(".Loc()"))
                                     {
                                         // Every Loc() call on the line gets its own item. The key
                                         // is found with its ".Loc()" call, so the span runs from
                                         // the key's first letter to its closing quote.
                                         item = new();
                                         span = new();
-                                        start = currentLineTextString.IndexOf(startStringSplit[o - 1] + "\".Loc()");
-                                        item.Translation.LocKey = startStringSplit[o - 1];
-                                        end = start + startStringSplit[o - 1].Length;
+                                        start = currentLineTextString.IndexOf(startStringSplit[i - 1] + "\".Loc()");
+                                        item.Translation.LocKey = startStringSplit[i - 1];
+                                        end = start + startStringSplit[i - 1].Length;
                                         span.iEndLine = currentLine;
                                         span.iStartLine = currentLine;
                                         span.iEndIndex = end;
@@ -255,21 +255,21 @@ namespace LocEditExten
                             else if (currentLineTextString.Contains("[EnumDescription"))
                             {
                                 var startStringSplit = currentLineTextString.Split('"');
-                                for (int o = 0; o < startStringSplit.Length; o++)
+                                for (int i = 0; i < startStringSplit.Length; i++)
                                 {
                                     // The key is taken as the first quoted argument after
                                     // "[EnumDescription("; an argument that is not a string
                                     // literal on this line gives no key.
-                                    if (startStringSplit[o].Contains("[EnumDescription(") && o + 2 < startStringSplit.Length)
+                                    if (startStringSplit[i].Contains("[EnumDescription(") && i + 2 < startStringSplit.Length)
                                     {
                                         item = new();
                                         span = new();
-                                        start = currentLineTextString.IndexOf(startStringSplit[o + 1]);
-                                        item.Translation.LocKey = startStringSplit[o + 1];
+                                        start = currentLineTextString.IndexOf(startStringSplit[i + 1]);
+                                        item.Translation.LocKey = startStringSplit[i + 1];
                                         // The span ends where the text after the closing quote
                                         // begins. For `[EnumDescription("Key")]` that is the index
                                         // of `)]`.
-                                        end = currentLineTextString.IndexOf(startStringSplit[o + 2]);
+                                        end = currentLineTextString.IndexOf(startStringSplit[i + 2]);
                                         span.iEndLine = currentLine;
                                         span.iStartLine = currentLine;
                                         span.iEndIndex = end;
