@@ -50,10 +50,9 @@ namespace LocEditExten
             var menuItem = new MenuCommand(this.Execute, menuCommandID);
             commandService.AddCommand(menuItem);
 
-            VsServiceHandler vsHandler = VsServiceHandler.Instance;
             // The delegate is copied from VsServiceHandler when the command is built, so a handler
             // assigned to VsServiceHandler later is not picked up here.
-            GetAllDocumentKeysAction = vsHandler.GetAllDocumentKeysAction;
+            GetAllDocumentKeysAction = VsServiceHandler.Instance.GetAllDocumentKeysAction;
         }
 
         /// <summary>
@@ -88,7 +87,7 @@ namespace LocEditExten
 
             // The cast yields null if the service is not an OleMenuCommandService, and the
             // constructor then throws ArgumentNullException.
-            OleMenuCommandService commandService = await package.GetServiceAsync((typeof(IMenuCommandService))) as OleMenuCommandService;
+            OleMenuCommandService commandService = await package.GetServiceAsync(typeof(IMenuCommandService)) as OleMenuCommandService;
             Instance = new DocumentKeySearchCommand(package, commandService);
         }
 

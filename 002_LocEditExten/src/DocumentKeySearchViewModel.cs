@@ -63,18 +63,9 @@ namespace LocEditExten
             // The submodel list must hold the data holder at index 0 and the message box at index
             // 1; ElementAt throws if fewer items are given, and a wrong type leaves the field null
             // and fails later on use.
-            if (subViewModel.ElementAt(0) is DataHolderSubViewModel dhsvm)
-            {
-                m_dataHolderVM = dhsvm;
-            }
-            if (subViewModel.ElementAt(1) is MessageBoxViewModel mbsvm)
-            {
-                m_messageBoxVM = mbsvm;
-            }
-            if (parentVM is MainControlViewModel mcvm)
-            {
-                m_parentVM = mcvm;
-            }  
+            m_dataHolderVM = subViewModel.ElementAt(0) as DataHolderSubViewModel;
+            m_messageBoxVM = subViewModel.ElementAt(1) as MessageBoxViewModel;
+            m_parentVM = parentVM as MainControlViewModel;
             m_settings = settings;
 
             Translations = new ObservableCollection<TranslationItem>();
@@ -173,7 +164,6 @@ namespace LocEditExten
         /// </summary>
         public void SearchDocumentForKeys(bool isUpdateSearch)
         {
-            VsServiceHandler vsHandler = VsServiceHandler.Instance;
             SearchAndEditHandler searchHandler = new SearchAndEditHandler(m_settings);
             try
             {
@@ -182,7 +172,7 @@ namespace LocEditExten
                     Translations.Clear();
                     // The out argument records the searched document so Activated can repeat the
                     // search later.
-                    Translations = vsHandler.FindAllKeysInDocument(out m_latestDocumentPath, isUpdateSearch);
+                    Translations = VsServiceHandler.Instance.FindAllKeysInDocument(out m_latestDocumentPath, isUpdateSearch);
                     foreach (TranslationItem item in Translations)
                     {
                         if (m_settings.DocumentKeySearchOnlyPrimary)

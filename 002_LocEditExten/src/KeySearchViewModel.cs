@@ -96,12 +96,11 @@ namespace LocEditExten
 
 			try
 			{
-				var vsHandle = VsServiceHandler.Instance;
 				// The solution is searched only when DeleteSolutionCheck is enabled; otherwise the
 				// message says nothing about usage.
 				if (m_settings.DeleteSolutionCheck)
 				{
-					if (vsHandle.CheckIfKeyIsInSolution(LocKeyValue))
+					if (VsServiceHandler.Instance.CheckIfKeyIsInSolution(LocKeyValue))
 					{
 						ConfirmationMessage = "Are you sure you want to delete key \"" + LocKeyValue + "\" from all files?\r\nAt least one instance of the key was found in the solution.";
 					}

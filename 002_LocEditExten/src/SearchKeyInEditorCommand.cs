@@ -50,10 +50,9 @@ namespace LocEditExten
             var menuItem = new MenuCommand(this.Execute, menuCommandID);
             commandService.AddCommand(menuItem);
 
-            VsServiceHandler vsHandler = VsServiceHandler.Instance;
             // Copied once at construction; reassigning the delegate on VsServiceHandler afterwards
             // does not affect this command.
-            SetKeyInEditorAction = vsHandler.GetSelectedTextAction;
+            SetKeyInEditorAction = VsServiceHandler.Instance.GetSelectedTextAction;
         }
 
         /// <summary>
@@ -86,7 +85,7 @@ namespace LocEditExten
             // the UI thread.
             await ThreadHelper.JoinableTaskFactory.SwitchToMainThreadAsync(package.DisposalToken);
 
-            OleMenuCommandService commandService = await package.GetServiceAsync((typeof(IMenuCommandService))) as OleMenuCommandService;
+            OleMenuCommandService commandService = await package.GetServiceAsync(typeof(IMenuCommandService)) as OleMenuCommandService;
             Instance = new SearchKeyInEditorCommand(package, commandService);
             // Logged only after Instance is assigned, so the message means the menu command is
             // registered.

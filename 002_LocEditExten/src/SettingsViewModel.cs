@@ -196,7 +196,6 @@ namespace LocEditExten
         /// </summary>
         protected override void AddAllFilesAction()
         {
-            // Log
             Logger.Log("Extension: AddAllFilesAction: Started searching for all resource files.");
 
             try

@@ -1,6 +1,7 @@
 using LocalisationEditor;
 using System;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 
 namespace LocEditExten
@@ -33,7 +34,7 @@ namespace LocEditExten
 		{
 			// Only a double click on cell text opens the match, so clicks on headers or empty
 			// space do not redirect: a header's text is in no row.
-			if (e.OriginalSource is System.Windows.Controls.TextBlock textBlock && System.Windows.Controls.ItemsControl.ContainerFromElement(TranslationResultDataGrid, textBlock) is System.Windows.Controls.DataGridRow && DataContext is TranslationSearchViewModel viewModel)
+			if (e.OriginalSource is TextBlock textBlock && ItemsControl.ContainerFromElement(TranslationResultDataGrid, textBlock) is DataGridRow && DataContext is TranslationSearchViewModel viewModel)
 			{
 				viewModel.RedirectToSearchKeyTab();
 				e.Handled = true;
@@ -51,7 +52,7 @@ namespace LocEditExten
 				// Laying the grid out lets the row's container be generated; if it is still null,
 				// the row is selected but focus stays where it was.
 				TranslationResultDataGrid.UpdateLayout();
-				((System.Windows.Controls.DataGridRow)TranslationResultDataGrid.ItemContainerGenerator.ContainerFromItem(TranslationResultDataGrid.Items[index]))?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
+				((DataGridRow)TranslationResultDataGrid.ItemContainerGenerator.ContainerFromItem(TranslationResultDataGrid.Items[index]))?.MoveFocus(new TraversalRequest(FocusNavigationDirection.Next));
 			}
 		}
 
@@ -66,7 +67,7 @@ namespace LocEditExten
 				TranslationSearchTextBox.SelectAll();
 			}
 
-			if (e.Key == Key.Return && e.OriginalSource is System.Windows.Controls.DataGridCell && DataContext is TranslationSearchViewModel viewModel)
+			if (e.Key == Key.Return && e.OriginalSource is DataGridCell && DataContext is TranslationSearchViewModel viewModel)
 			{
 				e.Handled = true;
 				viewModel.RedirectToSearchKeyTab();
@@ -88,12 +89,12 @@ namespace LocEditExten
 			// options move to their own row above the search box.
 			if (e.NewSize.Height > e.NewSize.Width * 0.75 || e.NewSize.Width < 600)
 			{
-				System.Windows.Controls.Grid.SetRow(TranslationSearchGrid, 0);
+				Grid.SetRow(TranslationSearchGrid, 0);
 				TranslationSearchGrid.HorizontalAlignment = HorizontalAlignment.Left;
 			}
 			else
 			{
-				System.Windows.Controls.Grid.SetRow(TranslationSearchGrid, 1);
+				Grid.SetRow(TranslationSearchGrid, 1);
 				TranslationSearchGrid.HorizontalAlignment = HorizontalAlignment.Right;
 			}
 		}
@@ -114,7 +115,7 @@ namespace LocEditExten
 
 		void HistoryPopupListBox_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.Key == Key.Return && sender is System.Windows.Controls.ListBox listBox && DataContext is IHistoryHandler historyHandler)
+			if (e.Key == Key.Return && sender is ListBox listBox && DataContext is IHistoryHandler historyHandler)
 			{
 				historyHandler.HistoryObjectSelected((string)listBox.SelectedItem);
 			}
@@ -122,7 +123,7 @@ namespace LocEditExten
 
 		void HistoryPopupListBox_MouseUp(object sender, MouseButtonEventArgs e)
 		{
-			if (e.OriginalSource is System.Windows.Controls.TextBlock && sender is System.Windows.Controls.ListBox listBox && DataContext is IHistoryHandler historyHandler)
+			if (e.OriginalSource is TextBlock && sender is ListBox listBox && DataContext is IHistoryHandler historyHandler)
 			{
 				historyHandler.HistoryObjectSelected((string)listBox.SelectedItem);
 			}

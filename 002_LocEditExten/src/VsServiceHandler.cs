@@ -643,7 +643,7 @@ namespace LocEditExten
 
             Logger.Log("GetSolutionPath: Getting possible solution.");
             DTE2? Dte = (DTE2)HostServiceProvider?.GetService(typeof(DTE)) ?? throw new InvalidOperationException("Visual Studio core automation interface DTE could not be aqcuired.");
-            Solution? activeSolution = (Solution?)Dte.Solution;
+            Solution? activeSolution = Dte.Solution;
             // This returns null when DTE has no Solution object, and it can be an empty string
             // when no solution file is loaded. Callers check for both.
             return activeSolution?.FullName;
