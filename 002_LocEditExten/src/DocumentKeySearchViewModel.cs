@@ -146,8 +146,7 @@ namespace LocEditExten
             m_dataHolderVM.LocalisationKey = ResultDataGridSelectedItem.Translation.LocKey;
             m_dataHolderVM.IsValueFromTab = true;
             m_messageBoxVM.ShowHelpMessage($"Key \"{m_dataHolderVM.LocalisationKey}\" selected. Editing enabled.");
-            // Index 0 is the SearchAndEdit tab.
-            m_parentVM.SelectedTabIndex = 0;
+            m_parentVM.SelectedTabIndex = (int)TabIndex.KeySearchTabIndex;
             Logger.Log($"DocumentKeySearchViewModel: Redirected to SearchAndEdit-tab");
         }
 
@@ -202,7 +201,7 @@ namespace LocEditExten
                     m_messageBoxVM.ShowHelpMessage($"{Translations.Count} keys found in current document");
                     if (Translations.Count() > 0)
                     {
-                        m_parentVM.SelectedTabIndex = 3; // Select search document result tab.
+                        m_parentVM.SelectedTabIndex = (int)TabIndex.DocumentSearchTabIndex;
                     }
                 }
             }
@@ -270,7 +269,7 @@ namespace LocEditExten
                 SetSearchResultMessage();
                 if (Translations.Count() > 0)
                 {
-                    m_parentVM.SelectedTabIndex = 3; // Select search document result tab.
+                    m_parentVM.SelectedTabIndex = (int)TabIndex.DocumentSearchTabIndex;
                 }
             }
             catch (LocalisationEditorException ex)

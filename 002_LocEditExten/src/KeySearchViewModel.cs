@@ -53,7 +53,7 @@ namespace LocEditExten
 			{
 				// This needs a main view model whenever a primary is set, because the constructor
 				// lets mainVM default to null.
-				m_mainVM.SelectedTabIndex = 0;
+				m_mainVM.SelectedTabIndex = (int)TabIndex.KeySearchTabIndex;
 				// Null or empty input shows an error, while whitespace-only input is still
 				// searched.
 				if (inputString != null && inputString != string.Empty)

@@ -60,13 +60,13 @@ namespace LocEditExten
         public override void SetTabsEnabled(bool tabEnabled)
         {
             // Tab 4 (settings) is never disabled, so resource files can always be configured.
-            TabViewModels[0].TabEnabled = tabEnabled;
-            TabViewModels[1].TabEnabled = tabEnabled;
-            TabViewModels[2].TabEnabled = tabEnabled;
-            TabViewModels[3].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.KeySearchTabIndex].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.TranslationSearchTabIndex].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.KeyDeletionTabIndex].TabEnabled = tabEnabled;
+            TabViewModels[(int)TabIndex.DocumentSearchTabIndex].TabEnabled = tabEnabled;
 
             // The help message is shown only when enabling; disabling stays silent.
-            if (SubViewModels[1] is MessageBoxViewModel messageBoxViewModel)
+            if (SubViewModels[(int)SubViewModelIndex.MessageBoxIndex] is MessageBoxViewModel messageBoxViewModel)
             {
                 if (tabEnabled)
                     messageBoxViewModel.ShowHelpMessage("Tabs are now enabled! You can now search keys and translations!");
@@ -79,11 +79,11 @@ namespace LocEditExten
         protected override void InitTabViewModels()
         {
             TabViewModels = new System.Collections.ObjectModel.ObservableCollection<ITabViewModel>();
-            TabViewModels.Add(new KeySearchViewModel(m_settings, SubViewModels, 0, this));
-            TabViewModels.Add(new TranslationSearchViewModel(m_settings, SubViewModels, m_extensionDialogService, 1, this));
-            TabViewModels.Add(new KeyDeletionViewModel(m_settings, SubViewModels, 2, this));
-            TabViewModels.Add(new DocumentKeySearchViewModel(m_settings, SubViewModels, 3, this));
-            TabViewModels.Add(new SettingsViewModel(m_settings, SubViewModels, m_extensionDialogService, 4, this, m_fileBlackLister, m_solutionPrimaryFileLister));
+            TabViewModels.Add(new KeySearchViewModel(m_settings, SubViewModels, (int)TabIndex.KeySearchTabIndex, this));
+            TabViewModels.Add(new TranslationSearchViewModel(m_settings, SubViewModels, m_extensionDialogService, (int)TabIndex.TranslationSearchTabIndex, this));
+            TabViewModels.Add(new KeyDeletionViewModel(m_settings, SubViewModels, (int)TabIndex.KeyDeletionTabIndex, this));
+            TabViewModels.Add(new DocumentKeySearchViewModel(m_settings, SubViewModels, (int)TabIndex.DocumentSearchTabIndex, this));
+            TabViewModels.Add(new SettingsViewModel(m_settings, SubViewModels, m_extensionDialogService, (int)TabIndex.SettingsTabIndex, this, m_fileBlackLister, m_solutionPrimaryFileLister));
             Logger.Log("InitTabViewModel: Tab viewmodels constructed.");
         }
 
@@ -103,7 +103,7 @@ namespace LocEditExten
             if (!CheckIfResourceFilesExist())
             {
                 // Forces the settings tab, since tabs 0-3 are unusable until resource files exist.
-                SelectedTabIndex = 4; // Set to settings tab
+                SelectedTabIndex = (int)TabIndex.SettingsTabIndex;
                 SetTabsEnabled(false);
             }
             else
@@ -121,9 +121,9 @@ namespace LocEditExten
             VsServiceHandler.Instance.MainViewModel = this;
             VsServiceHandler.Instance.DialogService = m_extensionDialogService;
             // The as casts yield null if these subviews are of another type.
-            VsServiceHandler.Instance.MessageBox = SubViewModels[1] as MessageBoxViewModel;
+            VsServiceHandler.Instance.MessageBox = SubViewModels[(int)SubViewModelIndex.MessageBoxIndex] as MessageBoxViewModel;
             VsServiceHandler.Instance.Settings = m_settings;
-            VsServiceHandler.Instance.FileGroupVM = SubViewModels[2] as FileGroupViewModel;
+            VsServiceHandler.Instance.FileGroupVM = SubViewModels[(int)SubViewModelIndex.FileGroupIndex] as FileGroupViewModel;
             VsServiceHandler.Instance.FileBlackLister = m_fileBlackLister;
             VsServiceHandler.Instance.SolutionPrimaryFileLister = m_solutionPrimaryFileLister;
         }

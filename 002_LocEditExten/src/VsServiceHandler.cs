@@ -535,8 +535,8 @@ namespace LocEditExten
                 SolutionPrimaryFileLister.SetPrimaryFile(Settings.ResourceFiles, FileGroupVM.ActiveFileGroup);
             }
 
-            // Index 4 switches to the settings tab after a resource file change.
-            MainViewModel.SelectedTabIndex = 4;
+            // Switches to the settings tab after a resource file change.
+            MainViewModel.SelectedTabIndex = (int)TabIndex.SettingsTabIndex;
             MainViewModel.CheckFilesAndDisableTabs();
         }
 
@@ -592,7 +592,7 @@ namespace LocEditExten
                         GetAllSolutionFiles(false);
                     }
 
-                    MainViewModel.SelectedTabIndex = 4;
+                    MainViewModel.SelectedTabIndex = (int)TabIndex.SettingsTabIndex;
                 }
                 else
                 {
@@ -603,7 +603,7 @@ namespace LocEditExten
                         SettingsHelper.ClearAllResourceFiles(Settings);
                         FileGroupVM.ClearFileGroups();
                         GetAllSolutionFiles(true);
-                        MainViewModel.SelectedTabIndex = 4;
+                        MainViewModel.SelectedTabIndex = (int)TabIndex.SettingsTabIndex;
                     }
                     else
                     {
